@@ -129,7 +129,7 @@ namespace Studio
             for (int i = 0; i < work.obj.GetObjectHap(); i++)
             {
                 obj = work.obj.groupRoot.GetPoint(i);
-                objx = ClassStudioEdit.CreateSameObject(form, obj, 0,0);
+                objx = (ObjectExpand)ClassStudioEdit.CreateSameObject(form, obj, 0,0);
                 undo_item.undo.Add(objx);
             }
             form.undoList.Add(undo_item);

@@ -290,7 +290,7 @@ namespace Studio
                     , MessageBoxButtons.YesNo) != DialogResult.Yes)
                     return;
             }
-            string sTemp = String.Format("{0}\\graphic\\Temp", AutoLibLocal.TotalConfig.sDirWorkProject);
+            string sTemp = String.Format("{0}\\graphic\\temp", AutoLibLocal.TotalConfig.sDirWorkProject);
             Directory.CreateDirectory(sTemp);
 
             UNUSED_STRUCT u;

@@ -880,14 +880,14 @@ namespace Studio
 
 				// Starts from zero so unchecked boxes leave their bits clear.
 				all.wDisplayFlags = 0;
-				if(checkBoxDisplayBack.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_BACK;
-				if(checkBoxDisplayMinMax.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_MINMAX;
-				if(checkBoxDisplayTagData.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_TAGDATA;
-				if(checkBoxDisplayTagDes.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_TAGDES;
-				if(checkBoxDisplayTagName.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_TAGNAME;
-				if(checkBoxDisplayTagValue.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_TAGVALUE;
-				if(checkBoxDisplayX.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_X;
-				if(checkBoxDisplayY.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_Y; 
+				if(checkBoxDisplayBack.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_BACKGROUND;
+				if(checkBoxDisplayMinMax.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_MINMAX;
+				if(checkBoxDisplayTagData.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_POINT_DATA;
+				if(checkBoxDisplayTagDes.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_TAG_DESCRIPTION;
+				if(checkBoxDisplayTagName.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_TAG;
+				if(checkBoxDisplayTagValue.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_POINT;
+				if(checkBoxDisplayX.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_HORIZONTAL_SCALE;
+				if(checkBoxDisplayY.Checked)all.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_SCALE; 
 				all.nLevelDisplaySize = ConvertTool.ToInt32(numericUpDownLevelDisplaySize.Value);
 				all.wPointSize = ConvertTool.ToInt32(numericUpDownPointSize.Value);
 				all.colorHiHi = buttonColorHiHi.BackColor; 
@@ -900,14 +900,14 @@ namespace Studio
 			}
 			set 
 			{ 
-				checkBoxDisplayBack.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_BACK) > 0;
-				checkBoxDisplayMinMax.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_MINMAX) > 0;
-				checkBoxDisplayTagData.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_TAGDATA) > 0; 
-				checkBoxDisplayTagDes.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_TAGDES) > 0;
-				checkBoxDisplayTagName.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_TAGNAME) > 0;
-				checkBoxDisplayTagValue.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_TAGVALUE) > 0;
-				checkBoxDisplayX.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_X) > 0;
-				checkBoxDisplayY.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_Y) > 0; 
+				checkBoxDisplayBack.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_BACKGROUND) > 0;
+				checkBoxDisplayMinMax.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_MINMAX) > 0;
+				checkBoxDisplayTagData.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_POINT_DATA) > 0; 
+				checkBoxDisplayTagDes.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_TAG_DESCRIPTION) > 0;
+				checkBoxDisplayTagName.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_TAG) > 0;
+				checkBoxDisplayTagValue.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_POINT) > 0;
+				checkBoxDisplayX.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_HORIZONTAL_SCALE) > 0;
+				checkBoxDisplayY.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_SCALE) > 0; 
                 // Both sizes must fall within the controls' ranges, or Value throws.
                 numericUpDownLevelDisplaySize.Value = value.nLevelDisplaySize; 
 				numericUpDownPointSize.Value = value.wPointSize; 

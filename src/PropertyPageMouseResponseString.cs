@@ -5,11 +5,9 @@ using System.IO;
 using System.Windows.Forms;
 using NetTools;
 using GraphicModule;
-using ExceptionReport;
 using AutoLibLocal;
 using Studio;
 using Studio.Script;
-using UsernameLibrary;
 
 namespace Studio
 {

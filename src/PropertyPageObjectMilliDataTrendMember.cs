@@ -811,14 +811,14 @@ namespace Studio
 				// Flags start from zero, so unchecked options are cleared rather than carried
 				// over.
 				objArgs.pub.wDisplayFlags = 0;
-				if(checkBoxDisplayBack.Checked)			objArgs.pub.wDisplayFlags|=EnumDisplayFlag.FLAG_BACK;
-				if(checkBoxDisplayMinMax.Checked)		objArgs.pub.wDisplayFlags|=EnumDisplayFlag.FLAG_MIN_MAX;
-				if(checkBoxDisplayTagData.Checked)		objArgs.pub.wDisplayFlags|=EnumDisplayFlag.FLAG_DATA;
-				if(checkBoxDisplayTagDes.Checked)		objArgs.pub.wDisplayFlags|=EnumDisplayFlag.FLAG_DESCRIPTION;
-				if(checkBoxDisplayTagName.Checked)		objArgs.pub.wDisplayFlags|=EnumDisplayFlag.FLAG_NAME;
-				if(checkBoxDisplayTagValue.Checked)		objArgs.pub.wDisplayFlags|=EnumDisplayFlag.FLAG_VALUE;
-				if(checkBoxDisplayX.Checked)			objArgs.pub.wDisplayFlags|=EnumDisplayFlag.FLAG_X;
-				if(checkBoxDisplayY.Checked)			objArgs.pub.wDisplayFlags|=EnumDisplayFlag.FLAG_Y;
+				if(checkBoxDisplayBack.Checked)			objArgs.pub.wDisplayFlags|=EnumDisplayFlag.DISPLAY_FLAG_BACKGROUND;
+				if(checkBoxDisplayMinMax.Checked)		objArgs.pub.wDisplayFlags|=EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_MINMAX;
+				if(checkBoxDisplayTagData.Checked)		objArgs.pub.wDisplayFlags|=EnumDisplayFlag.DISPLAY_FLAG_POINT_DATA;
+				if(checkBoxDisplayTagDes.Checked)		objArgs.pub.wDisplayFlags|=EnumDisplayFlag.DISPLAY_FLAG_TAG_DESCRIPTION;
+				if(checkBoxDisplayTagName.Checked)		objArgs.pub.wDisplayFlags|=EnumDisplayFlag.DISPLAY_FLAG_TAG;
+				if(checkBoxDisplayTagValue.Checked)		objArgs.pub.wDisplayFlags|=EnumDisplayFlag.DISPLAY_FLAG_POINT;
+				if(checkBoxDisplayX.Checked)			objArgs.pub.wDisplayFlags|=EnumDisplayFlag.DISPLAY_FLAG_HORIZONTAL_SCALE;
+				if(checkBoxDisplayY.Checked)			objArgs.pub.wDisplayFlags|=EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_SCALE;
 
 				objArgs.pub.nLevelDisplaySize = ConvertTool.ToInt32(numericUpDownLevelDisplaySize.Value);
 				objArgs.pub.wPointSize = ConvertTool.ToInt32(numericUpDownPointSize.Value);
@@ -837,14 +837,14 @@ namespace Studio
 			set
 			{
 				// Each flag is tested as a bit of wDisplayFlags, the reverse of the getter.
-				checkBoxDisplayBack.Checked			= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.FLAG_BACK)>0);
-				checkBoxDisplayMinMax.Checked		= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.FLAG_MIN_MAX)>0);
-				checkBoxDisplayTagData.Checked		= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.FLAG_DATA)>0);
-				checkBoxDisplayTagDes.Checked		= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.FLAG_DESCRIPTION)>0);
-				checkBoxDisplayTagName.Checked		= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.FLAG_NAME)>0);
-				checkBoxDisplayTagValue.Checked		= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.FLAG_VALUE)>0);
-				checkBoxDisplayX.Checked			= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.FLAG_X)>0);
-				checkBoxDisplayY.Checked			= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.FLAG_Y)>0);
+				checkBoxDisplayBack.Checked			= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.DISPLAY_FLAG_BACKGROUND)>0);
+				checkBoxDisplayMinMax.Checked		= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_MINMAX)>0);
+				checkBoxDisplayTagData.Checked		= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.DISPLAY_FLAG_POINT_DATA)>0);
+				checkBoxDisplayTagDes.Checked		= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.DISPLAY_FLAG_TAG_DESCRIPTION)>0);
+				checkBoxDisplayTagName.Checked		= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.DISPLAY_FLAG_TAG)>0);
+				checkBoxDisplayTagValue.Checked		= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.DISPLAY_FLAG_POINT)>0);
+				checkBoxDisplayX.Checked			= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.DISPLAY_FLAG_HORIZONTAL_SCALE)>0);
+				checkBoxDisplayY.Checked			= (((int)value.pub.wDisplayFlags&(int)EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_SCALE)>0);
 
 				numericUpDownLevelDisplaySize.Value = value.pub.nLevelDisplaySize;
 				numericUpDownPointSize.Value = value.pub.wPointSize;

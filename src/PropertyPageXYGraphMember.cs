@@ -658,15 +658,15 @@ namespace Studio
 				// Only the display flags and point size come from this page. Every other field
 				// keeps the value a new ObjectArgsXYGraph starts with.
 				ObjectArgsXYGraph ObjectArgs = new ObjectArgsXYGraph();
-				ObjectArgs.wDisplayFlags = EnumDisplayFlag.None;
-				if (checkBoxDisplayBack.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.Backgt;
-				if (checkBoxDisplayMinMax.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.MinMax;
-				if (checkBoxDisplayTagData.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.TagData;
-				if (checkBoxDisplayTagDes.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.TagDescriptor;
-				if (checkBoxDisplayTagName.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.TagName;
-				if (checkBoxDisplayTagValue.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.TagValue;
-				if (checkBoxDisplayX.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.X;
-				if (checkBoxDisplayY.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.Y;
+				ObjectArgs.wDisplayFlags = 0;
+				if (checkBoxDisplayBack.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_BACKGROUND;
+				if (checkBoxDisplayMinMax.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_MINMAX;
+				if (checkBoxDisplayTagData.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_POINT_DATA;
+				if (checkBoxDisplayTagDes.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_TAG_DESCRIPTION;
+				if (checkBoxDisplayTagName.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_TAG;
+				if (checkBoxDisplayTagValue.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_POINT;
+				if (checkBoxDisplayX.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_HORIZONTAL_SCALE;
+				if (checkBoxDisplayY.Checked) ObjectArgs.wDisplayFlags |= EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_SCALE;
 				
                 ObjectArgs.point_size = ConvertTool.ToInt32(numericUpDownPointSize.Value);
 
@@ -675,14 +675,14 @@ namespace Studio
 
             set
             {
-                checkBoxDisplayBack.Checked = (value.wDisplayFlags & EnumDisplayFlag.Backgt) > 0;
-                checkBoxDisplayMinMax.Checked = (value.wDisplayFlags & EnumDisplayFlag.MinMax) > 0;
-                checkBoxDisplayTagData.Checked =(value.wDisplayFlags & EnumDisplayFlag.TagData) > 0;
-                checkBoxDisplayTagDes.Checked =(value.wDisplayFlags & EnumDisplayFlag.TagDescriptor) > 0;
-                checkBoxDisplayTagName.Checked = (value.wDisplayFlags & EnumDisplayFlag.TagName) > 0;
-                checkBoxDisplayTagValue.Checked =(value.wDisplayFlags & EnumDisplayFlag.TagValue) > 0;
-                checkBoxDisplayX.Checked = (value.wDisplayFlags & EnumDisplayFlag.X) > 0;
-                checkBoxDisplayY.Checked = (value.wDisplayFlags & EnumDisplayFlag.Y) > 0;
+                checkBoxDisplayBack.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_BACKGROUND) > 0;
+                checkBoxDisplayMinMax.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_MINMAX) > 0;
+                checkBoxDisplayTagData.Checked =(value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_POINT_DATA) > 0;
+                checkBoxDisplayTagDes.Checked =(value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_TAG_DESCRIPTION) > 0;
+                checkBoxDisplayTagName.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_TAG) > 0;
+                checkBoxDisplayTagValue.Checked =(value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_POINT) > 0;
+                checkBoxDisplayX.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_HORIZONTAL_SCALE) > 0;
+                checkBoxDisplayY.Checked = (value.wDisplayFlags & EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_SCALE) > 0;
 				numericUpDownPointSize.Value = value.point_size;
             }
 		}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Studio
+{
+	public class SharedStudio
+	{
+		public static FormMain	formMain = null;
+	}
+}
