@@ -380,6 +380,7 @@ namespace Studio
 			base.OnFormClosed(e);
 			ClassStudioEditUndo.UndoClose(this);
 			FormLayer.InvalidateDisplay();
+			if(SharedStudio.formMain != null) SharedStudio.formMain.SetStatusText("");
 		}
 	}
 }

@@ -301,7 +301,7 @@ namespace Studio
 				PropertyPageGraphMember page = new PropertyPageGraphMember();
 				page.ObjectArgs = ((ObjectGraph)chart).objArgs;
 				page.GraphMember = members;
-				if(page.ShowDialog(this) != DialogResult.OK) return;
+				if(new FormPropertySheet(page).ShowDialog(this) != DialogResult.OK) return;
 				ClassStudioEditUndo.UndoSave_Selected(form, title);
 				((ObjectGraph)chart).objArgs = page.ObjectArgs;
 				chart.GraphMember = (ArrayList)Tools.CopyObject(page.GraphMember);
@@ -311,7 +311,7 @@ namespace Studio
 				PropertyPageObjectDatabaseTrendMember page = new PropertyPageObjectDatabaseTrendMember();
 				page.ObjectArgs = ((ObjectDatabaseTrend)chart).objArgs;
 				page.GraphMember = members;
-				if(page.ShowDialog(this) != DialogResult.OK) return;
+				if(new FormPropertySheet(page).ShowDialog(this) != DialogResult.OK) return;
 				ClassStudioEditUndo.UndoSave_Selected(form, title);
 				((ObjectDatabaseTrend)chart).objArgs = page.ObjectArgs;
 				chart.GraphMember = (ArrayList)Tools.CopyObject(page.GraphMember);
@@ -321,7 +321,7 @@ namespace Studio
 				PropertyPageObjectMilliDataTrendMember page = new PropertyPageObjectMilliDataTrendMember();
 				page.ObjectArgs = ((ObjectMilliDataTrend)chart).objArgs;
 				page.GraphMember = members;
-				if(page.ShowDialog(this) != DialogResult.OK) return;
+				if(new FormPropertySheet(page).ShowDialog(this) != DialogResult.OK) return;
 				ClassStudioEditUndo.UndoSave_Selected(form, title);
 				((ObjectMilliDataTrend)chart).objArgs = page.ObjectArgs;
 				chart.GraphMember = (ArrayList)Tools.CopyObject(page.GraphMember);
@@ -331,7 +331,7 @@ namespace Studio
 				PropertyPageXYGraphMember page = new PropertyPageXYGraphMember();
 				page.ObjectArgs = ((ObjectXYGraph)chart).objArgs;
 				page.GraphMember = members;
-				if(page.ShowDialog(this) != DialogResult.OK) return;
+				if(new FormPropertySheet(page).ShowDialog(this) != DialogResult.OK) return;
 				ClassStudioEditUndo.UndoSave_Selected(form, title);
 				((ObjectXYGraph)chart).objArgs = page.ObjectArgs;
 				chart.GraphMember = (ArrayList)Tools.CopyObject(page.GraphMember);
@@ -353,7 +353,7 @@ namespace Studio
 			{
 				page.SetMouseResponse(((ObjectExpand)work.selectList[i].obj).mouseResponse, work.nSelectCount > 1);
 			}
-			if(page.ShowDialog(this) != DialogResult.OK) return;
+			if(new FormPropertySheet(page).ShowDialog(this) != DialogResult.OK) return;
 			ClassStudioEditUndo.UndoSave_Selected(form, T("마우스 응답", "Mouse response"));
 			for(int i = 0; i < work.nSelectCount; i++)
 			{
