@@ -102,7 +102,7 @@ namespace GraphicModule
 
 		/// <summary>
 		/// Called before the zone is mirrored. Shapes drawn from their zone need nothing more: the
-		/// reversed corners mirror them.
+		/// reversed corners mirror them. A group mirrors its children instead.
 		/// </summary>
 		public virtual void EditFlipHorz()
 		{

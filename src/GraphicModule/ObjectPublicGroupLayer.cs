@@ -237,6 +237,49 @@ namespace GraphicModule
 			UpdateZone(null, rect.left, rect.top, rect.right, rect.bottom);
 		}
 
+		/// <summary>
+		/// The children carry any mirroring, so the group's own corners are kept in order.
+		/// </summary>
+		public override void UpdateZone(Form form, int x1, int y1, int x2, int y2)
+		{
+			base.UpdateZone(form, Math.Min(x1, x2), Math.Min(y1, y2), Math.Max(x1, x2), Math.Max(y1, y2));
+		}
+
+		public override void EditFlipHorz()
+		{
+			FlipChildren(true);
+		}
+
+		public override void EditFlipVert()
+		{
+			FlipChildren(false);
+		}
+
+		/// <summary>
+		/// Mirrors the children inside the group's own space.
+		/// </summary>
+		private void FlipChildren(bool horz)
+		{
+			int		x1 = 0, y1 = 0, x2 = 0, y2 = 0;
+			int		w = sizeGroup.Width - 1, h = sizeGroup.Height - 1;
+			ObjectExpand	obj;
+			for(int i = 0; i < arrayObject.Count; i++)
+			{
+				obj = (ObjectExpand)arrayObject[i];
+				obj.GetZone(ref x1, ref y1, ref x2, ref y2);
+				if(horz)
+				{
+					obj.EditFlipHorz();
+					obj.UpdateZone(null, w - x1, y1, w - x2, y2);
+				}
+				else
+				{
+					obj.EditFlipVert();
+					obj.UpdateZone(null, x1, h - y1, x2, h - y2);
+				}
+			}
+		}
+
 		public override void EditRotateRight(int x1, int y1, int x2, int y2)
 		{
 			RotateChildren(true);
@@ -269,8 +312,8 @@ namespace GraphicModule
 
 		private System.Drawing.Drawing2D.Matrix GroupMatrix()
 		{
-			float sx = (float)(nX2 - nX1 + (nX2 >= nX1 ? 1 : -1)) / sizeGroup.Width;
-			float sy = (float)(nY2 - nY1 + (nY2 >= nY1 ? 1 : -1)) / sizeGroup.Height;
+			float sx = (float)(nX2 - nX1 + 1) / sizeGroup.Width;
+			float sy = (float)(nY2 - nY1 + 1) / sizeGroup.Height;
 			return new System.Drawing.Drawing2D.Matrix(sx, 0, 0, sy, nX1, nY1);
 		}
 
