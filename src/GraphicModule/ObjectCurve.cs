@@ -69,8 +69,12 @@ namespace GraphicModule
 			}
 		}
 
+		/// <summary>
+		/// Fills the list with the curve's segments (what it held before is dropped).
+		/// </summary>
 		public void GetCurveBlock(ArrayList block)
 		{
+			block.Clear();
 			block.AddRange(blockCurve);
 		}
 

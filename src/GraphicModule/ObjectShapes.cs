@@ -141,8 +141,12 @@ namespace GraphicModule
 			}
 		}
 
+		/// <summary>
+		/// Fills the list with the polygon's points (what it held before is dropped).
+		/// </summary>
 		public void GetPolyBlock(ArrayList block)
 		{
+			block.Clear();
 			block.AddRange(arrayPoint);
 		}
 
