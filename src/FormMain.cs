@@ -452,7 +452,13 @@ namespace Studio
 
 		private void menuItemLayer_Click(object sender, EventArgs e)
 		{
-			if(FormLayer.formThis == null) new FormLayer().Owner = this;
+			if(FormLayer.formThis == null)
+			{
+				FormLayer form = new FormLayer();
+				form.Owner = this;
+				form.StartPosition = FormStartPosition.Manual;
+				form.Location = new Point(Right - form.Width - 20, Top + 80);
+			}
 			FormLayer.formThis.Show();
 			FormLayer.formThis.Activate();
 		}

@@ -44,10 +44,11 @@ namespace Studio
 		}
 
 		/// <summary>
-		/// Lists the class stack's values, then the data stack's.
+		/// Lists the class stack's values, then the data stack's, and shows the panel.
 		/// </summary>
 		public void FillLocals(ClassDataStack class_stack, ClassDataStack data_stack)
 		{
+			Show();
 			listViewLocals.BeginUpdate();
 			listViewLocals.Items.Clear();
 			AddStack("Class", class_stack);

@@ -19,7 +19,7 @@ namespace ScriptLibEdit.Debugger
 		private static TcpClient clientCur = null;
 		private static object lockClient = new object();
 		private static Thread threadListen = null;
-		private static bool bRun = false;
+		private static volatile bool bRun = false;
 
 		public static void Init()
 		{
@@ -27,8 +27,18 @@ namespace ScriptLibEdit.Debugger
 			string sPort = Environment.GetEnvironmentVariable("STUDIO_DEBUG_PORT");
 			if(sPort != null && sPort.Length > 0) nPort = int.Parse(sPort);
 
+			// A port in use (another Studio runs) leaves the debugger off instead of stopping Studio.
 			listener = new TcpListener(IPAddress.Loopback, nPort);
-			listener.Start();
+			try
+			{
+				listener.Start();
+			}
+			catch(SocketException ex)
+			{
+				Console.Error.WriteLine("Debugger port {0}: {1}", nPort, ex.Message);
+				listener = null;
+				return;
+			}
 			bRun = true;
 			threadListen = new Thread(new ThreadStart(ListenThread));
 			threadListen.IsBackground = true;
