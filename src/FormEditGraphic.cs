@@ -116,15 +116,9 @@ namespace Studio
 		/// </summary>
 		public void SelectListReMake()
 		{
-			ArrayList list = new ArrayList();
-			ArrayList child = new ArrayList();
-			RecurseMakeSelect(workThis.obj.groupRoot, list, child);
-			workThis.selectList = ToArray(list);
-			workThis.nSelectCount = list.Count;
-			workThis.selectListOnlyParent = ToArray(list);
-			workThis.nSelectCountOnlyParent = list.Count;
-			workThis.selectListOnlyChild = ToArray(child);
-			workThis.nSelectCountOnlyChild = child.Count;
+			MakeParentChildList(workThis);
+			workThis.selectList = (SELECT_LIST[])workThis.selectListOnlyParent.Clone();
+			workThis.nSelectCount = workThis.nSelectCountOnlyParent;
 			SelectNodePrepare();
 		}
 
