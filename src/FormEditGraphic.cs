@@ -37,6 +37,8 @@ namespace Studio
 			this.BackColor = Color.Gray;
 			this.AutoScrollMinSize = new Size(root.nModuleSizeX, root.nModuleSizeY);
 			this.ClientSize = new Size(Math.Min(root.nModuleSizeX, 800), Math.Min(root.nModuleSizeY, 600));
+			// The objects keep their selected flags in the file: they make the selection again.
+			SelectListReMake();
 			UpdateTitle();
 		}
 

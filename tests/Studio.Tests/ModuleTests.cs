@@ -70,6 +70,11 @@ namespace Studio.Tests
 				}
 				Assert.Equal("a\nb", ((ObjectText)root.groupRoot.GetPoint(7)).objArgs.text);
 				Assert.Equal(1, ((ObjectGroup)root.groupRoot.GetPoint(9)).GetObjectHap());
+				using(FormEditGraphic reopened = new FormEditGraphic(m.Work.filename, root))
+				{
+					Assert.Equal(1, reopened.workThis.nSelectCount);
+					Assert.Same(root.groupRoot.GetPoint(objs.Length - 1), reopened.workThis.selectList[0].obj);
+				}
 
 				File.WriteAllText(m.Work.filename, "not a module");
 				Assert.False(new ObjectRoot().Load(null, m.Work.filename));
