@@ -367,7 +367,8 @@ namespace Studio
 		#region insert
 		private static RECT InsertRect(FormEditGraphic form, int width, int height)
 		{
-			return new RECT(form.pointInsert.X, form.pointInsert.Y, form.pointInsert.X + width - 1, form.pointInsert.Y + height - 1);
+			Point p = form.pointInsert;
+			return new RECT(p.X, p.Y, p.X + width - 1, p.Y + height - 1);
 		}
 
 		private void InsertLine(FormEditGraphic form)
