@@ -2394,7 +2394,7 @@ namespace Studio
 			ObjectPublicGroupLayer target = GetTargetRoot(form);
 			
 			// 클립보드에 이미지가 있는지 확인
-			if(Clipboard.ContainsImage())
+			if(Clipboard.ContainsImage() && Clipboard.GetImage() != null)
 			{
 				// The image branch wins when the clipboard holds both an image and text.
 				try

@@ -56,14 +56,6 @@ namespace Studio
 			ms.Position = 0;
 			return ms;
 		}
-
-		/// <summary>
-		/// Reads what ObjectToStream wrote (after HashBuffer has restored the bytes).
-		/// </summary>
-		public static LIBRARY_FILE_STRUCT StreamToObject(Stream stream)
-		{
-			return (LIBRARY_FILE_STRUCT)new BinaryFormatter().Deserialize(stream);
-		}
 	}
 
 	public static class WebLibraryUtil
