@@ -112,7 +112,16 @@ namespace Studio
 			AddItem(menu, "레이어", "Layers", new EventHandler(menuItemLayer_Click), Keys.None);
 			AddItem(menu, "메시지", "Messages", new EventHandler(menuItemMessage_Click), Keys.None);
 
-			new FormMessagePanel().Owner = this;
+			FormMessagePanel panel = new FormMessagePanel();
+			panel.Owner = this;
+			panel.StartPosition = FormStartPosition.Manual;
+		}
+
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+			Form panel = FormMessagePanel.formThis;
+			panel.Location = new Point(Right - panel.Width - 20, Bottom - panel.Height - 40);
 		}
 
 		private static string T(string ko, string en)
