@@ -11,8 +11,11 @@ namespace Studio
 	/// </summary>
 	public class FormPropertySheet : Form
 	{
+		private Form	formPage;
+
 		public FormPropertySheet(Form page)
 		{
+			formPage = page;
 			Button buttonOK = new Button();
 			Button buttonCancel = new Button();
 			Text = page.Text;
@@ -37,6 +40,15 @@ namespace Studio
 			Controls.Add(buttonCancel);
 			CancelButton = buttonCancel;
 			page.Show();
+		}
+
+		/// <summary>
+		/// A modal dialog disables the other open forms, the hosted page among them (Mono).
+		/// </summary>
+		protected override void OnShown(EventArgs e)
+		{
+			base.OnShown(e);
+			formPage.Enabled = true;
 		}
 	}
 }
