@@ -102,30 +102,6 @@ namespace GraphicModule
 	}
 
 	/// <summary>
-	/// One line of a database trend: the tag, and the column, table and condition it is read
-	/// with. wFlags as ANALOG_GRAPH_MEMBER, plus 0x10 to show the point on alarm.
-	/// </summary>
-	[Serializable]
-	public class DB_TREND_MEMBER
-	{
-		public string tag = "";
-		public string column = "";
-		public string sTable = "";
-		public string sWhereString = "";
-		public string sDescription = "";
-		public int nAxisPosition = 0;
-		public int nLevelFrom = 0;
-		public int nLevelTo = 100;
-		public int nTagDisplaySize = 10;
-		public int nReverseY = 0;
-		public int wFlags = 0;
-		public Color color = Color.Red;
-		public int nLineThick = 1;
-		public int nGraphType = 0;
-		public int nPointType = 0;
-	}
-
-	/// <summary>
 	/// One line of a milli-data trend: the tag and its column in the MDB file.
 	/// </summary>
 	[Serializable]
@@ -144,6 +120,18 @@ namespace GraphicModule
 		public int nLineThick = 1;
 		public int nGraphType = 0;
 		public int nPointType = 0;
+	}
+
+	/// <summary>
+	/// One line of a database trend: as a milli-data trend line, with the table and condition
+	/// the column is read with. wFlags as ANALOG_GRAPH_MEMBER, plus 0x10 to show the point on
+	/// alarm.
+	/// </summary>
+	[Serializable]
+	public class DB_TREND_MEMBER : MD_TREND_MEMBER
+	{
+		public string sTable = "";
+		public string sWhereString = "";
 	}
 
 	/// <summary>
