@@ -1376,6 +1376,7 @@ namespace Studio
 		private void buttonUp_Click(object sender, System.EventArgs e)
 		{
 			if(m_list.SelectedItems.Count == 0 || m_list.SelectedItems[0].Index == 0)return; 
+			DialogToArray();
 			bDeleting = true;
 			int nPos = m_list.SelectedItems[0].Index;
 			ListViewItem item = m_list.SelectedItems[0];
@@ -1386,8 +1387,8 @@ namespace Studio
 			this.arrayTemp.Insert(nPos - 1, obj);
 			m_list.Items[nPos - 1].Selected = true;
 			m_list.Select();
-			// The stored index no longer matches the moved member; with -1 the next selection
-			// change loads without saving first.
+			// The member was saved above and the stored index no longer matches it; with -1 the
+			// next selection change loads without saving again.
 			old_pos = -1;
 			bDeleting = false;
 			
@@ -1398,7 +1399,8 @@ namespace Studio
 		{
 			// The last row cannot move down.
 			if(m_list.SelectedItems.Count == 0 || m_list.SelectedItems[0].Index == m_list.Items.Count - 1)return; 
-			// Same suppression and reset as in buttonUp_Click.
+			// Same save, suppression and reset as in buttonUp_Click.
+			DialogToArray();
 			bDeleting = true;
 			int nPos = m_list.SelectedItems[0].Index;
 			ListViewItem item = m_list.SelectedItems[0];

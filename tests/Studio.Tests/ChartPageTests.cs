@@ -103,6 +103,30 @@ namespace Studio.Tests
 			}
 		}
 
+		/// <summary>
+		/// The graph page saves the shown member before Up moves it.
+		/// </summary>
+		[Fact]
+		public void GraphPageKeepsAnEditWhenTheMemberMoves()
+		{
+			using(PropertyPageGraphMember page = new PropertyPageGraphMember())
+			{
+				ArrayList members = new ArrayList();
+				members.Add(new ANALOG_GRAPH_MEMBER());
+				members.Add(new ANALOG_GRAPH_MEMBER());
+				((ANALOG_GRAPH_MEMBER)members[1]).tag = "B";
+				page.ObjectArgs = new ObjectArgsGraphPublic();
+				page.GraphMember = members;
+				page.Show();
+				Get<ListView>(page, "m_list").Items[1].Selected = true;
+				Get<NumericUpDown>(page, "numericUpDownLevelTo").Value = 42;
+				Get<Button>(page, "buttonUp").PerformClick();
+				ANALOG_GRAPH_MEMBER moved = (ANALOG_GRAPH_MEMBER)page.GraphMember[0];
+				Assert.Equal("B", moved.tag);
+				Assert.Equal(42, moved.nLevelTo);
+			}
+		}
+
 		private static ObjectChart Chart(int kind, ObjectCommonProperty c)
 		{
 			NetTools.OldDefine.RECT rc = TestModule.Rect(20, 20, 319, 219);
