@@ -42,11 +42,6 @@ namespace Studio
 			UpdateTitle();
 		}
 
-		public bool IsChanged
-		{
-			get { return bChanged; }
-		}
-
 		private void UpdateTitle()
 		{
 			Text = Path.GetFileName(workThis.filename) + (bChanged ? " *" : "");

@@ -228,7 +228,7 @@ namespace Studio
 		}
 
 		#region file
-		public FormEditGraphic OpenEditForm(string filename, ObjectRoot root)
+		private FormEditGraphic OpenEditForm(string filename, ObjectRoot root)
 		{
 			FormEditGraphic form = new FormEditGraphic(filename, root);
 			form.MdiParent = this;

@@ -1,12 +1,11 @@
 using System;
 using System.Windows.Forms;
-using NetTools;
 using ScriptLibEdit.Editor;
 
 namespace Studio
 {
 	/// <summary>
-	/// MDI child window editing one script file (sFilePath); closing it offers to save changes.
+	/// MDI child window showing one script file (sFilePath).
 	/// </summary>
 	public class FormNewScriptEditor : System.Windows.Forms.Form
 	{
@@ -21,24 +20,6 @@ namespace Studio
 			formChild.Dock = DockStyle.Fill;
 			Controls.Add(formChild);
 			formChild.panelEditor.LoadFile(path);
-		}
-
-		protected override void OnFormClosing(FormClosingEventArgs e)
-		{
-			base.OnFormClosing(e);
-			if(formChild.panelEditor.Modified == false) return;
-
-			string msg;
-			if(Tools.IsLangKorean()) msg = string.Format("{0}\n변경 내용을 저장하시겠습니까?", sFilePath);
-			else msg = string.Format("{0}\nSave the changes?", sFilePath);
-			DialogResult result = MessageBox.Show(this, msg, Text, MessageBoxButtons.YesNoCancel);
-			if(result == DialogResult.Cancel) e.Cancel = true;
-			else if(result == DialogResult.Yes)
-			{
-				GraphicModule.ScriptClass script = new GraphicModule.ScriptClass();
-				script.Script = formChild.panelEditor.Text;
-				script.SaveFileToMODX(sFilePath);
-			}
 		}
 	}
 

@@ -93,17 +93,7 @@ namespace GraphicModule
 			base.UpdateZone(form, x1, y1, x2, y2);
 		}
 
-		public override void EditRotateRight(int x1, int y1, int x2, int y2)
-		{
-			Rotate(true, x1, y1, x2, y2);
-		}
-
-		public override void EditRotateLeft(int x1, int y1, int x2, int y2)
-		{
-			Rotate(false, x1, y1, x2, y2);
-		}
-
-		private void Rotate(bool right, int x1, int y1, int x2, int y2)
+		protected override void Rotate(bool right, int x1, int y1, int x2, int y2)
 		{
 			CURVE_STRUCT cs;
 			Point p;

@@ -115,12 +115,20 @@ namespace GraphicModule
 		/// <summary>
 		/// Turns the object 90 degrees clockwise: x1,y1 and x2,y2 are where the old corners land.
 		/// </summary>
-		public virtual void EditRotateRight(int x1, int y1, int x2, int y2)
+		public void EditRotateRight(int x1, int y1, int x2, int y2)
 		{
-			UpdateZone(null, x1, y1, x2, y2);
+			Rotate(true, x1, y1, x2, y2);
 		}
 
-		public virtual void EditRotateLeft(int x1, int y1, int x2, int y2)
+		public void EditRotateLeft(int x1, int y1, int x2, int y2)
+		{
+			Rotate(false, x1, y1, x2, y2);
+		}
+
+		/// <summary>
+		/// Shapes drawn from their zone only take the new corners; points inside turn with them.
+		/// </summary>
+		protected virtual void Rotate(bool right, int x1, int y1, int x2, int y2)
 		{
 			UpdateZone(null, x1, y1, x2, y2);
 		}

@@ -280,16 +280,10 @@ namespace GraphicModule
 			}
 		}
 
-		public override void EditRotateRight(int x1, int y1, int x2, int y2)
+		protected override void Rotate(bool right, int x1, int y1, int x2, int y2)
 		{
-			RotateChildren(true);
-			base.EditRotateRight(x1, y1, x2, y2);
-		}
-
-		public override void EditRotateLeft(int x1, int y1, int x2, int y2)
-		{
-			RotateChildren(false);
-			base.EditRotateLeft(x1, y1, x2, y2);
+			RotateChildren(right);
+			base.Rotate(right, x1, y1, x2, y2);
 		}
 
 		/// <summary>

@@ -41,7 +41,6 @@ namespace ScriptLibEdit.Editor
 		{
 			if(File.Exists(path)) Text = File.ReadAllText(path);
 			else Text = "";
-			Modified = false;
 		}
 
 		/// <summary>

@@ -3,13 +3,11 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using DialogTag;
 using GraphicModule;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
 
 namespace Studio.Tests
 {
@@ -65,21 +63,21 @@ namespace Studio.Tests
 					{
 						object one = Args(kind, (EnumDisplayFlag)(1 << bit));
 						args.SetValue(page, one);
-						for(int k = 0; k < BOXES.Length; k++) Assert.Equal(k == bit, Get<CheckBox>(page, BOXES[k]).Checked);
+						for(int k = 0; k < BOXES.Length; k++) Assert.Equal(k == bit, TestDialogs.Get<CheckBox>(page, BOXES[k]).Checked);
 						Assert.Equal(Bytes(one), Bytes(args.GetValue(page)));
 					}
 					args.SetValue(page, Args(kind, FLAGS));
-					ListView list = Get<ListView>(page, "m_list");
+					ListView list = TestDialogs.Get<ListView>(page, "m_list");
 					list.SelectedItems.Clear();
-					Get<Button>(page, "buttonDelete").PerformClick();
-					for(int i = kind == 0 ? 1 : 2; i > 0; i--) Get<Button>(page, "buttonAdd").PerformClick();
+					TestDialogs.Get<Button>(page, "buttonDelete").PerformClick();
+					for(int i = kind == 0 ? 1 : 2; i > 0; i--) TestDialogs.Get<Button>(page, "buttonAdd").PerformClick();
 					Assert.Equal(3, list.Items.Count);
 					list.Items[2].Selected = true;
-					Get<Button>(page, "buttonColor").BackColor = Color.Orange;
-					Get<RadioButton>(page, axis).Checked = true;
+					TestDialogs.Get<Button>(page, "buttonColor").BackColor = Color.Orange;
+					TestDialogs.Get<RadioButton>(page, axis).Checked = true;
 					for(int i = 0; i < 2; i++)
 						page.GetType().GetMethod("vScrollBarThick_Scroll", ANY).Invoke(page, new object[] { null, new ScrollEventArgs(ScrollEventType.SmallDecrement, 0) });
-					Get<CheckBox>(page, "checkBoxDisplayTagValue").Checked = true;
+					TestDialogs.Get<CheckBox>(page, "checkBoxDisplayTagValue").Checked = true;
 				}, dialogs);
 
 				Assert.Equal("Select Error", titles[1]);
@@ -118,9 +116,9 @@ namespace Studio.Tests
 				page.ObjectArgs = new ObjectArgsGraphPublic();
 				page.GraphMember = members;
 				page.Show();
-				Get<ListView>(page, "m_list").Items[1].Selected = true;
-				Get<NumericUpDown>(page, "numericUpDownLevelTo").Value = 42;
-				Get<Button>(page, "buttonUp").PerformClick();
+				TestDialogs.Get<ListView>(page, "m_list").Items[1].Selected = true;
+				TestDialogs.Get<NumericUpDown>(page, "numericUpDownLevelTo").Value = 42;
+				TestDialogs.Get<Button>(page, "buttonUp").PerformClick();
 				ANALOG_GRAPH_MEMBER moved = (ANALOG_GRAPH_MEMBER)page.GraphMember[0];
 				Assert.Equal("B", moved.tag);
 				Assert.Equal(42, moved.nLevelTo);
@@ -180,17 +178,17 @@ namespace Studio.Tests
 			string shown = null;
 			Properties(main, form, false, delegate(Form page)
 			{
-				ListView list = Get<ListView>(page, "m_list");
+				ListView list = TestDialogs.Get<ListView>(page, "m_list");
 				shown = "";
 				for(int row = 1; row < 3; row++)
 				{
 					list.Items[row].Selected = true;
 					shown += String.Format("{0} {1} {2} {3} {4}|", list.Items[row].Text, list.Items[row].SubItems[1].Text,
-						Get<Button>(page, "buttonColor").BackColor.Name, Get<RadioButton>(page, axis).Checked,
+						TestDialogs.Get<Button>(page, "buttonColor").BackColor.Name, TestDialogs.Get<RadioButton>(page, axis).Checked,
 						page.GetType().GetField("nLineThick", ANY).GetValue(page));
 				}
-				shown += Get<CheckBox>(page, "checkBoxDisplayTagValue").Checked;
-				Get<Button>(page, "buttonColor").BackColor = Color.Blue;
+				shown += TestDialogs.Get<CheckBox>(page, "checkBoxDisplayTagValue").Checked;
+				TestDialogs.Get<Button>(page, "buttonColor").BackColor = Color.Blue;
 			});
 			return shown;
 		}
@@ -211,52 +209,7 @@ namespace Studio.Tests
 				}
 			};
 			nested.CopyTo(steps, 1);
-			return Modal(delegate { typeof(FormMain).GetMethod("EditProperties", ANY).Invoke(main, new object[] { form }); }, steps);
-		}
-
-		/// <summary>
-		/// Runs open; each modal dialog that shows meanwhile gets the next step (a step may open a
-		/// nested one), or is closed when none is left or a step failed. Gives back their titles
-		/// and rethrows a step's failure.
-		/// </summary>
-		private static ArrayList Modal(Action open, params Action<Form>[] steps)
-		{
-			ArrayList handled = new ArrayList();
-			ArrayList titles = new ArrayList();
-			Exception error = null;
-			using(Timer timer = new Timer())
-			{
-				timer.Interval = 30;
-				timer.Tick += delegate
-				{
-					for(int i = Application.OpenForms.Count - 1; i >= 0; i--)
-					{
-						Form f = Application.OpenForms[i];
-						if(!f.Visible || !f.Modal || handled.Contains(f)) continue;
-						handled.Add(f);
-						titles.Add(f.Text);
-						Action<Form> step = error == null && handled.Count <= steps.Length ? steps[handled.Count - 1] : Close;
-						// Run from the dialog's loop: the timer does not tick again while a tick runs.
-						f.BeginInvoke((MethodInvoker)delegate
-						{
-							try
-							{
-								step(f);
-							}
-							catch(Exception e)
-							{
-								if(error == null) error = e;
-								f.Close();
-							}
-						});
-						return;
-					}
-				};
-				timer.Start();
-				open();
-			}
-			if(error != null) ExceptionDispatchInfo.Capture(error).Throw();
-			return titles;
+			return TestDialogs.Modal(delegate { typeof(FormMain).GetMethod("EditProperties", ANY).Invoke(main, new object[] { form }); }, steps);
 		}
 
 		private static void Close(Form f)
@@ -289,11 +242,6 @@ namespace Studio.Tests
 				dlg.textBoxColumn.Text = column;
 				f.AcceptButton.PerformClick();
 			};
-		}
-
-		private static T Get<T>(Form form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
 		}
 
 		private static byte[] Bytes(object obj)

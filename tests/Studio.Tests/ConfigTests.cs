@@ -81,14 +81,9 @@ namespace Studio.Tests
 			f.DialogResult = DialogResult.Yes;
 		}
 
-		private static T Get<T>(Form form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
-		}
-
 		private static void Click(Form form, string button, params Action<Form>[] steps)
 		{
-			WithDialogs(delegate { Get<Button>(form, button).PerformClick(); }, steps);
+			WithDialogs(delegate { TestDialogs.Get<Button>(form, button).PerformClick(); }, steps);
 		}
 
 		private static FormConfigOnOffList OpenOnOffList()
@@ -118,36 +113,36 @@ namespace Studio.Tests
 				Click(form, "buttonDiAdd", Pick("PUMP1_RUN"));
 				Click(form, "buttonMemberAdd", Pick("LI104"));
 				Click(form, "buttonMemberInsert", Pick("TI101"));
-				Get<RadioButton>(form, "radioButtonWhen1").Checked = true;
+				TestDialogs.Get<RadioButton>(form, "radioButtonWhen1").Checked = true;
 				Click(form, "buttonDiAdd", Pick("PUMP2_RUN"));
 				Click(form, "buttonMemberAdd", Pick("PUMP1_RUN"));
-				Get<RadioButton>(form, "radioButtonSaveType1").Checked = true;
-				Get<CheckBox>(form, "checkBoxStartEveryDay").Checked = true;
-				Get<CheckBox>(form, "checkBoxSaveDescription").Checked = true;
-				Get<ComboBox>(form, "comboBoxDsn").SelectedIndex = 0;
-				Get<TextBox>(form, "textBoxTable").Text = "onoff_log";
-				Get<Button>(form, "buttonOK").PerformClick();
+				TestDialogs.Get<RadioButton>(form, "radioButtonSaveType1").Checked = true;
+				TestDialogs.Get<CheckBox>(form, "checkBoxStartEveryDay").Checked = true;
+				TestDialogs.Get<CheckBox>(form, "checkBoxSaveDescription").Checked = true;
+				TestDialogs.Get<ComboBox>(form, "comboBoxDsn").SelectedIndex = 0;
+				TestDialogs.Get<TextBox>(form, "textBoxTable").Text = "onoff_log";
+				TestDialogs.Get<Button>(form, "buttonOK").PerformClick();
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 
 				OnOffList.configOnOffList = new CONFIG_ON_OFF_LIST();
 				OnOffList.blockOnOffList = new ArrayList();
 				form = OpenOnOffList();
-				ListView di = Get<ListView>(form, "listViewDi");
-				ListView member = Get<ListView>(form, "listViewMember");
+				ListView di = TestDialogs.Get<ListView>(form, "listViewDi");
+				ListView member = TestDialogs.Get<ListView>(form, "listViewMember");
 				Assert.Equal("PUMP1_RUN,PUMP2_RUN", Rows(di));
 				Assert.Equal("TI101,LI104", Rows(member));
 				Assert.Equal("TI101", member.SelectedItems[0].Text);
-				Assert.True(Get<RadioButton>(form, "radioButtonWhen1").Checked);
+				Assert.True(TestDialogs.Get<RadioButton>(form, "radioButtonWhen1").Checked);
 				member.Items[1].Selected = true;
-				Assert.True(Get<RadioButton>(form, "radioButtonWhen0").Checked);
+				Assert.True(TestDialogs.Get<RadioButton>(form, "radioButtonWhen0").Checked);
 				di.Items[1].Selected = true;
 				Assert.Equal("PUMP1_RUN", Rows(member));
-				Assert.True(Get<RadioButton>(form, "radioButtonSaveType1").Checked);
-				Assert.True(Get<CheckBox>(form, "checkBoxStartEveryDay").Checked);
-				Assert.True(Get<CheckBox>(form, "checkBoxSaveDescription").Checked);
-				Assert.False(Get<CheckBox>(form, "checkBoxClearOnStart").Checked);
-				Assert.Equal("PlantDB", Get<ComboBox>(form, "comboBoxDsn").Text);
-				Assert.Equal("onoff_log", Get<TextBox>(form, "textBoxTable").Text);
+				Assert.True(TestDialogs.Get<RadioButton>(form, "radioButtonSaveType1").Checked);
+				Assert.True(TestDialogs.Get<CheckBox>(form, "checkBoxStartEveryDay").Checked);
+				Assert.True(TestDialogs.Get<CheckBox>(form, "checkBoxSaveDescription").Checked);
+				Assert.False(TestDialogs.Get<CheckBox>(form, "checkBoxClearOnStart").Checked);
+				Assert.Equal("PlantDB", TestDialogs.Get<ComboBox>(form, "comboBoxDsn").Text);
+				Assert.Equal("onoff_log", TestDialogs.Get<TextBox>(form, "textBoxTable").Text);
 				form.Close();
 			}
 		}
@@ -163,21 +158,21 @@ namespace Studio.Tests
 				FormConfigOnOffList form = OpenOnOffList();
 				Click(form, "buttonDiAdd", Pick("PUMP1_RUN"));
 				Click(form, "buttonMemberAdd", Pick("TI101"));
-				Get<Button>(form, "buttonOK").PerformClick();
+				TestDialogs.Get<Button>(form, "buttonOK").PerformClick();
 
 				form = OpenOnOffList();
-				Get<RadioButton>(form, "radioButtonWhen1").Checked = true;
+				TestDialogs.Get<RadioButton>(form, "radioButtonWhen1").Checked = true;
 				Click(form, "buttonMemberAdd", Pick("LI104"));
 				Click(form, "buttonDiAdd", Pick("PUMP2_RUN"));
 				Click(form, "buttonDiDelete", Answer);
-				Get<Button>(form, "buttonCancel").PerformClick();
+				TestDialogs.Get<Button>(form, "buttonCancel").PerformClick();
 				form.Close();
 				ON_OFF_LIST kept = (ON_OFF_LIST)Assert.Single(OnOffList.blockOnOffList);
 				Assert.Equal(0, ((ON_OFF_LIST_MEMBER)Assert.Single(kept.blockList)).bWhen);
 
 				form = OpenOnOffList();
-				Assert.Equal("PUMP1_RUN", Rows(Get<ListView>(form, "listViewDi")));
-				Assert.Equal("TI101", Rows(Get<ListView>(form, "listViewMember")));
+				Assert.Equal("PUMP1_RUN", Rows(TestDialogs.Get<ListView>(form, "listViewDi")));
+				Assert.Equal("TI101", Rows(TestDialogs.Get<ListView>(form, "listViewMember")));
 				form.Close();
 			}
 		}
@@ -193,21 +188,21 @@ namespace Studio.Tests
 			{
 				FormConfigOnOffList form = OpenOnOffList();
 				ArrayList titles = new ArrayList();
-				titles.AddRange(WithDialogs(delegate { Get<Button>(form, "buttonDiDelete").PerformClick(); }));
-				titles.AddRange(WithDialogs(delegate { Get<Button>(form, "buttonMemberAdd").PerformClick(); }));
-				titles.AddRange(WithDialogs(delegate { Get<Button>(form, "buttonMemberDelete").PerformClick(); }));
+				titles.AddRange(WithDialogs(delegate { TestDialogs.Get<Button>(form, "buttonDiDelete").PerformClick(); }));
+				titles.AddRange(WithDialogs(delegate { TestDialogs.Get<Button>(form, "buttonMemberAdd").PerformClick(); }));
+				titles.AddRange(WithDialogs(delegate { TestDialogs.Get<Button>(form, "buttonMemberDelete").PerformClick(); }));
 				Assert.Equal(new object[] { "Delete Error", "Select Error", "Delete Error" }, titles.ToArray());
 
 				Click(form, "buttonDiAdd", Pick("PUMP1_RUN"));
 				Click(form, "buttonDiAdd", Pick("PUMP2_RUN"));
 				Click(form, "buttonDiAdd", Pick("PUMP1_RUN"));
-				ListView di = Get<ListView>(form, "listViewDi");
+				ListView di = TestDialogs.Get<ListView>(form, "listViewDi");
 				Assert.Equal("PUMP1_RUN,PUMP2_RUN", Rows(di));
 				Assert.Equal(0, di.SelectedItems[0].Index);
 				Click(form, "buttonMemberAdd", Pick("TI101"));
 				Click(form, "buttonMemberAdd", Pick("LI104"));
 				Click(form, "buttonMemberInsert", Pick("TI101"));
-				ListView member = Get<ListView>(form, "listViewMember");
+				ListView member = TestDialogs.Get<ListView>(form, "listViewMember");
 				Assert.Equal("TI101,LI104", Rows(member));
 				Assert.Equal(0, member.SelectedItems[0].Index);
 				form.Close();
@@ -247,9 +242,9 @@ namespace Studio.Tests
 			using(TestModule m = NewProject())
 			{
 				FormConfigOnOffList form = OpenOnOffList();
-				Get<RadioButton>(form, "radioButtonSaveType2").Checked = true;
+				TestDialogs.Get<RadioButton>(form, "radioButtonSaveType2").Checked = true;
 				ArrayList error = null;
-				WithDialogs(delegate { Get<Button>(form, "buttonDsn").PerformClick(); }, delegate(Form f)
+				WithDialogs(delegate { TestDialogs.Get<Button>(form, "buttonDsn").PerformClick(); }, delegate(Form f)
 				{
 					WithDialogs(delegate { ClickText(f, "Add"); }, delegate(Form edit)
 					{
@@ -261,7 +256,7 @@ namespace Studio.Tests
 					ClickText(f, "OK");
 				});
 				Assert.Equal(new object[] { "Name Error" }, error.ToArray());
-				ComboBox combo = Get<ComboBox>(form, "comboBoxDsn");
+				ComboBox combo = TestDialogs.Get<ComboBox>(form, "comboBoxDsn");
 				Assert.Equal(new object[] { "PlantDB", "Archive" }, new ArrayList(combo.Items).ToArray());
 				form.Close();
 				Assert.Equal(new string[] { "PlantDB\tServer=db1", "Archive\tServer=db2" },
@@ -315,9 +310,9 @@ namespace Studio.Tests
 
 				FormConfigArrangeBitmapFiles form = new FormConfigArrangeBitmapFiles();
 				form.Show();
-				ListViewItem item = (ListViewItem)Assert.Single(Get<ListView>(form, "m_list").Items);
+				ListViewItem item = (ListViewItem)Assert.Single(TestDialogs.Get<ListView>(form, "m_list").Items);
 				Assert.Equal("b.bmp", item.SubItems[1].Text);
-				ArrayList titles = WithDialogs(delegate { Get<Button>(form, "buttonArrange").PerformClick(); }, Answer, delegate(Form f) { f.Close(); });
+				ArrayList titles = WithDialogs(delegate { TestDialogs.Get<Button>(form, "buttonArrange").PerformClick(); }, Answer, delegate(Form f) { f.Close(); });
 				Assert.Equal(new object[] { "File Arrange", "Arrange OK" }, titles.ToArray());
 				Assert.True(File.Exists(Path.Combine(graphic, "temp", "b.bmp")));
 				Assert.False(File.Exists(Path.Combine(graphic, "b.bmp")));
@@ -325,8 +320,8 @@ namespace Studio.Tests
 
 				form = new FormConfigArrangeBitmapFiles();
 				form.Show();
-				Assert.Empty(Get<ListView>(form, "m_list").Items);
-				Assert.False(Get<Button>(form, "buttonArrange").Enabled);
+				Assert.Empty(TestDialogs.Get<ListView>(form, "m_list").Items);
+				Assert.False(TestDialogs.Get<Button>(form, "buttonArrange").Enabled);
 				form.Close();
 			}
 		}
@@ -345,8 +340,8 @@ namespace Studio.Tests
 				FormConfigArrangeBitmapFiles form = null;
 				ArrayList titles = WithDialogs(delegate { form = new FormConfigArrangeBitmapFiles(); form.Show(); });
 				Assert.EndsWith("bad.modx", (string)Assert.Single(titles));
-				Assert.Empty(Get<ListView>(form, "m_list").Items);
-				Assert.False(Get<Button>(form, "buttonArrange").Enabled);
+				Assert.Empty(TestDialogs.Get<ListView>(form, "m_list").Items);
+				Assert.False(TestDialogs.Get<Button>(form, "buttonArrange").Enabled);
 				Assert.True(File.Exists(Path.Combine(graphic, "b.bmp")));
 				form.Close();
 			}

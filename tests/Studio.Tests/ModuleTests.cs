@@ -56,7 +56,7 @@ namespace Studio.Tests
 				};
 				for(int i = 0; i < objs.Length; i++) ClassEditInsert.InsertPublic(m.form, objs[i], "Insert");
 				m.form.Save();
-				Assert.False(m.form.IsChanged);
+				Assert.False(m.form.Text.EndsWith(" *"));
 
 				ObjectRoot root = new ObjectRoot();
 				Assert.True(root.Load(null, m.Work.filename));

@@ -48,7 +48,7 @@ namespace Studio.Tests
 			Assert.True(dialog == null, "The paste showed a dialog: " + dialog);
 			Assert.Equal(1, m.Work.obj.groupRoot.GetObjectHap());
 			Assert.Equal(1, m.Work.nSelectCount);
-			Assert.True(m.form.IsChanged);
+			Assert.EndsWith(" *", m.form.Text);
 			ObjectExpand obj = (ObjectExpand)m.Work.obj.groupRoot.GetPoint(0);
 			Assert.Same(obj, m.Work.selectList[0].obj);
 			return obj;
@@ -129,7 +129,7 @@ namespace Studio.Tests
 				Clipboard.Clear();
 				ClassStudioEdit.EditClipboardPaste(m.form);
 				Assert.Equal(0, m.Work.obj.groupRoot.GetObjectHap());
-				Assert.False(m.form.IsChanged);
+				Assert.False(m.form.Text.EndsWith(" *"));
 			}
 		}
 

@@ -9,7 +9,6 @@ using GraphicModule;
 using ScriptLibRun;
 using ScriptLibRun.Debugger;
 using Xunit;
-using Timer = System.Windows.Forms.Timer;
 
 namespace Studio.Tests
 {
@@ -20,50 +19,11 @@ namespace Studio.Tests
 	public class ScriptTests
 	{
 		/// <summary>
-		/// Runs open; each modal dialog that shows meanwhile gets the next step, in order. A step
-		/// runs from the dialog's message loop, not the timer's tick, so it may open a nested one
-		/// that the timer still sees. A failing step closes its dialog and fails the test afterwards.
+		/// Runs open and answers its modal dialogs with the steps, one each.
 		/// </summary>
 		private static void WithDialogs(Action open, params Action<Form>[] steps)
 		{
-			ArrayList handled = new ArrayList();
-			Exception error = null;
-			using(Timer timer = new Timer())
-			{
-				timer.Interval = 30;
-				timer.Tick += delegate
-				{
-					for(int i = Application.OpenForms.Count - 1; i >= 0; i--)
-					{
-						Form f = Application.OpenForms[i];
-						if(!f.Visible || !f.Modal || handled.Contains(f)) continue;
-						handled.Add(f);
-						int n = handled.Count - 1;
-						f.BeginInvoke((MethodInvoker)delegate
-						{
-							try
-							{
-								steps[n](f);
-							}
-							catch(Exception ex)
-							{
-								if(error == null) error = ex;
-								f.DialogResult = DialogResult.Cancel;
-							}
-						});
-						return;
-					}
-				};
-				timer.Start();
-				open();
-			}
-			if(error != null) throw error;
-			Assert.Equal(steps.Length, handled.Count);
-		}
-
-		private static T Get<T>(Control form, string name) where T : Control
-		{
-			return (T)form.Controls.Find(name, true)[0];
+			Assert.Equal(steps.Length, TestDialogs.Modal(open, steps).Count);
 		}
 
 		private static PropertyPageMouseResponseString Page(Form sheet)
@@ -136,12 +96,12 @@ namespace Studio.Tests
 				EditMouseResponse(m, delegate(Form sheet)
 				{
 					PropertyPageMouseResponseString page = Page(sheet);
-					Assert.True(Get<RadioButton>(page, "radioButtonResponse0").Checked);
-					Get<RadioButton>(page, "radioButtonResponse8").Checked = true;
-					Assert.True(Get<Button>(page, "buttonEditScript").Enabled);
-					Assert.False(Get<Button>(page, "buttonFileScript").Enabled);
-					Get<Button>(page, "buttonEditScript").PerformClick();
-					Assert.Equal(script, Get<RichTextBox>(page, "richTextBoxScript").Text);
+					Assert.True(TestDialogs.Get<RadioButton>(page, "radioButtonResponse0").Checked);
+					TestDialogs.Get<RadioButton>(page, "radioButtonResponse8").Checked = true;
+					Assert.True(TestDialogs.Get<Button>(page, "buttonEditScript").Enabled);
+					Assert.False(TestDialogs.Get<Button>(page, "buttonFileScript").Enabled);
+					TestDialogs.Get<Button>(page, "buttonEditScript").PerformClick();
+					Assert.Equal(script, TestDialogs.Get<RichTextBox>(page, "richTextBoxScript").Text);
 					sheet.DialogResult = DialogResult.OK;
 				}, EditScript(new ScriptClass().Script, script));
 				Assert.Equal(8, a.mouseResponse.mouse_response);
@@ -152,8 +112,8 @@ namespace Studio.Tests
 				EditMouseResponse(m, delegate(Form sheet)
 				{
 					PropertyPageMouseResponseString page = Page(sheet);
-					Get<RadioButton>(page, "radioButtonResponse7").Checked = true;
-					Get<TextBox>(page, "textBoxFileScript").Text = "btn1.ctlx";
+					TestDialogs.Get<RadioButton>(page, "radioButtonResponse7").Checked = true;
+					TestDialogs.Get<TextBox>(page, "textBoxFileScript").Text = "btn1.ctlx";
 					sheet.DialogResult = DialogResult.OK;
 				});
 				Assert.Equal(undo + 2, m.form.undoList.Count);
@@ -192,15 +152,15 @@ namespace Studio.Tests
 			PropertyPageMouseResponseString page = new PropertyPageMouseResponseString();
 			page.SetMouseResponse(org[1], true);
 			page.SetMouseResponse(org[2], true);
-			Assert.True(Get<RadioButton>(page, "radioButtonResponse7").Checked);
-			Assert.Equal("btn1.ctlx", Get<TextBox>(page, "textBoxFileScript").Text);
+			Assert.True(TestDialogs.Get<RadioButton>(page, "radioButtonResponse7").Checked);
+			Assert.Equal("btn1.ctlx", TestDialogs.Get<TextBox>(page, "textBoxFileScript").Text);
 
 			page = new PropertyPageMouseResponseString();
 			for(int i = 0; i < org.Length; i++) page.SetMouseResponse(org[i], true);
 			page.Show();
-			for(int i = 0; i < 9; i++) Assert.False(Get<RadioButton>(page, "radioButtonResponse" + i).Checked);
-			Assert.Equal("", Get<TextBox>(page, "textBoxFileScript").Text);
-			Assert.Equal("", Get<RichTextBox>(page, "richTextBoxScript").Text);
+			for(int i = 0; i < 9; i++) Assert.False(TestDialogs.Get<RadioButton>(page, "radioButtonResponse" + i).Checked);
+			Assert.Equal("", TestDialogs.Get<TextBox>(page, "textBoxFileScript").Text);
+			Assert.Equal("", TestDialogs.Get<RichTextBox>(page, "richTextBoxScript").Text);
 			for(int i = 0; i < org.Length; i++)
 			{
 				MOUSE_RESPONSE_STRUCT r = page.GetMouseResponse(org[i]);
@@ -209,10 +169,10 @@ namespace Studio.Tests
 				Assert.NotSame(org[i], r);
 			}
 
-			Get<RadioButton>(page, "radioButtonResponse3").Checked = true;
+			TestDialogs.Get<RadioButton>(page, "radioButtonResponse3").Checked = true;
 			Assert.Equal(3, page.GetMouseResponse(org[0]).mouse_response);
 			Assert.Equal("", page.GetMouseResponse(org[0]).scriptFilename);
-			Get<TextBox>(page, "textBoxFileScript").Text = "all.ctlx";
+			TestDialogs.Get<TextBox>(page, "textBoxFileScript").Text = "all.ctlx";
 			for(int i = 0; i < org.Length; i++)
 			{
 				MOUSE_RESPONSE_STRUCT r = page.GetMouseResponse(org[i]);
@@ -237,8 +197,8 @@ namespace Studio.Tests
 				PropertyPageMouseResponseString page = new PropertyPageMouseResponseString();
 				page.SetMouseResponse(Response(7, "btn1.ctlx", ""), false);
 				page.Show();
-				TextBox name = Get<TextBox>(page, "textBoxFileScript");
-				Button edit = Get<Button>(page, "buttonFileScript");
+				TextBox name = TestDialogs.Get<TextBox>(page, "textBoxFileScript");
+				Button edit = TestDialogs.Get<Button>(page, "buttonFileScript");
 				string dir = Path.Combine(m.sDir, "Control", "Button");
 
 				WithDialogs(delegate { edit.PerformClick(); }, EditScript(new ScriptClass().Script, "open_screen(2);"));
@@ -285,10 +245,10 @@ namespace Studio.Tests
 			MOUSE_RESPONSE_STRUCT org = Response(8, "", "a();");
 			page.SetMouseResponse(org, false);
 			page.Show();
-			Button edit = Get<Button>(page, "buttonEditScript");
+			Button edit = TestDialogs.Get<Button>(page, "buttonEditScript");
 			WithDialogs(delegate { edit.PerformClick(); }, EditScript("a();", "b();"));
 			WithDialogs(delegate { edit.PerformClick(); }, EditScript("b();", null));
-			Assert.Equal("b();", Get<RichTextBox>(page, "richTextBoxScript").Text);
+			Assert.Equal("b();", TestDialogs.Get<RichTextBox>(page, "richTextBoxScript").Text);
 			Assert.Equal("b();", page.GetMouseResponse(org).scriptInclude.Script);
 			Assert.Equal("a();", org.scriptInclude.Script);
 			page.Dispose();
