@@ -1016,11 +1016,11 @@ namespace Studio
 				int pos = m_list.SelectedItems[0].Index;
 				// arrayTemp and m_list are parallel by index, so both lose the same position.
 				arrayTemp.RemoveAt(pos);
-				m_list.Items.RemoveAt(pos);
-				// Nothing is shown any more for the removed member, so the next save is skipped.
-				// Otherwise the current control values would be written into whichever member now
-				// holds this index.
+				// Nothing is shown any more for the removed member, so the save that the removal
+				// raises is skipped. Otherwise the current control values would be written into
+				// whichever member now holds this index.
 				old_pos = -1;
+				m_list.Items.RemoveAt(pos);
 			}
 		}
 

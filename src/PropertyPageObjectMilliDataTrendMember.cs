@@ -956,11 +956,11 @@ namespace Studio
 			int pos	= m_list.SelectedItems[0].Index;
 
 			arrayTemp.RemoveAt(pos);
-			m_list.Items.RemoveAt(pos);
 
-			// The controls still hold the deleted row's settings. Clearing old_pos keeps them from
-			// being written into the row that moves up into this index.
+			// The controls still hold the deleted row's settings. Clearing old_pos before the
+			// removal keeps them from being written into the row that moves up into this index.
 			old_pos = -1;
+			m_list.Items.RemoveAt(pos);
 		}
 
 		public ArrayList GraphMember

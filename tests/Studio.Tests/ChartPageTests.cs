@@ -125,6 +125,34 @@ namespace Studio.Tests
 			}
 		}
 
+		/// <summary>
+		/// On both trend pages, deleting the shown middle member of three leaves the last one, which
+		/// moves up into its row, with its own values.
+		/// </summary>
+		[Theory]
+		[InlineData(1)]
+		[InlineData(2)]
+		public void TrendPageDeleteKeepsTheMemberThatMovesUp(int kind)
+		{
+			Form page = kind == 1 ? (Form)new PropertyPageObjectDatabaseTrendMember() : new PropertyPageObjectMilliDataTrendMember();
+			using(page)
+			{
+				ArrayList members = new ArrayList();
+				members.Add(Member(kind));
+				members.Add(Member(kind));
+				members.Add(kind == 1 ? (object)new DB_TREND_MEMBER { tag = "FI103", column = "flow" } : new MD_TREND_MEMBER { tag = "FI103", column = "flow" });
+				byte[] last = Bytes(members[2]);
+				page.GetType().GetProperty("ObjectArgs").SetValue(page, Args(kind, FLAGS));
+				page.GetType().GetProperty("GraphMember").SetValue(page, members);
+				page.Show();
+				TestDialogs.Get<ListView>(page, "m_list").Items[1].Selected = true;
+				TestDialogs.Get<Button>(page, "buttonDelete").PerformClick();
+				ArrayList result = (ArrayList)page.GetType().GetProperty("GraphMember").GetValue(page);
+				Assert.Equal(2, result.Count);
+				Assert.Equal(last, Bytes(result[1]));
+			}
+		}
+
 		private static ObjectChart Chart(int kind, ObjectCommonProperty c)
 		{
 			NetTools.OldDefine.RECT rc = TestModule.Rect(20, 20, 319, 219);
