@@ -192,6 +192,7 @@ namespace Studio
                     string.Compare(sExt , ".GIF" , true) != 0 && 
                     string.Compare(sExt, ".TIF", true) != 0 &&
                     string.Compare(sExt , ".JPG" , true) != 0 &&
+                    string.Compare(sExt , ".PNG" , true) != 0 &&
                     string.Compare(sExt , ".SPT" , true) != 0 &&
                     string.Compare(sExt , ".TGA" , true) != 0 &&
                     string.Compare(sExt , ".ROT" , true) != 0 &&

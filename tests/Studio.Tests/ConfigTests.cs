@@ -291,8 +291,8 @@ namespace Studio.Tests
 		}
 
 		/// <summary>
-		/// With a saved module using a.bmp, the dialog lists only b.bmp of the graphic folder's
-		/// image files, and Arrange moves it into graphic/temp.
+		/// With a saved module using a.bmp and d.png, the dialog lists only b.bmp and c.png of the
+		/// graphic folder's image files, and Arrange moves them into graphic/temp.
 		/// </summary>
 		[Fact]
 		public void ArrangeListsUnusedBitmapsAndMovesThemToTemp()
@@ -302,21 +302,31 @@ namespace Studio.Tests
 				string graphic = Path.Combine(m.sDir, "graphic");
 				MakeBitmap(Path.Combine(graphic, "a.bmp"));
 				MakeBitmap(Path.Combine(graphic, "b.bmp"));
+				MakeBitmap(Path.Combine(graphic, "c.png"));
+				MakeBitmap(Path.Combine(graphic, "d.png"));
 				File.WriteAllText(Path.Combine(graphic, "notes.txt"), "not an image");
 				ObjectArgsBitmap args = new ObjectArgsBitmap();
 				args.sBitmapFile = "a.bmp";
 				ClassEditInsert.InsertPublic(m.form, new ObjectBitmap(m.Common, null, TestModule.Rect(10, 10, 13, 13), null, new ObjectGeneral("Bitmap1"), args), "Insert Bitmap");
+				args = new ObjectArgsBitmap();
+				args.sBitmapFile = "d.png";
+				ClassEditInsert.InsertPublic(m.form, new ObjectBitmap(m.Common, null, TestModule.Rect(20, 10, 23, 13), null, new ObjectGeneral("Bitmap2"), args), "Insert Bitmap");
 				m.form.Save();
 
 				FormConfigArrangeBitmapFiles form = new FormConfigArrangeBitmapFiles();
 				form.Show();
-				ListViewItem item = (ListViewItem)Assert.Single(TestDialogs.Get<ListView>(form, "m_list").Items);
-				Assert.Equal("b.bmp", item.SubItems[1].Text);
+				ListView list = TestDialogs.Get<ListView>(form, "m_list");
+				ArrayList names = new ArrayList();
+				foreach(ListViewItem item in list.Items) names.Add(item.SubItems[1].Text);
+				names.Sort();
+				Assert.Equal(new object[] { "b.bmp", "c.png" }, names.ToArray());
 				ArrayList titles = WithDialogs(delegate { TestDialogs.Get<Button>(form, "buttonArrange").PerformClick(); }, Answer, delegate(Form f) { f.Close(); });
 				Assert.Equal(new object[] { "File Arrange", "Arrange OK" }, titles.ToArray());
 				Assert.True(File.Exists(Path.Combine(graphic, "temp", "b.bmp")));
+				Assert.True(File.Exists(Path.Combine(graphic, "temp", "c.png")));
 				Assert.False(File.Exists(Path.Combine(graphic, "b.bmp")));
 				Assert.True(File.Exists(Path.Combine(graphic, "a.bmp")));
+				Assert.True(File.Exists(Path.Combine(graphic, "d.png")));
 
 				form = new FormConfigArrangeBitmapFiles();
 				form.Show();
