@@ -184,10 +184,10 @@ namespace Studio.Tests
 		}
 
 		/// <summary>
-		/// Response 7: the edit button opens Control\Button\&lt;name&gt; in the script editor; OK
-		/// saves it as &lt;base&gt;.ctlx, the name the object then keeps, and the next edit shows it.
-		/// Cancel keeps the name. An empty name only shows the message; an external editor gets a
-		/// default script written first.
+		/// Response 7: the edit button opens Control\Button\&lt;base&gt;.ctlx in the script editor;
+		/// OK saves it and the name becomes &lt;base&gt;.ctlx, the file the object then names, and the
+		/// next edit shows it. Cancel keeps the name. An empty name only shows the message; an
+		/// external editor gets the name as typed, with a default script written first.
 		/// </summary>
 		[Fact]
 		public void ScriptFileOfResponse7LivesInControlButton()
@@ -210,7 +210,8 @@ namespace Studio.Tests
 				name.Text = "btn2";
 				WithDialogs(delegate { edit.PerformClick(); }, EditScript(new ScriptClass().Script, "b();"));
 				Assert.Equal("btn2.ctlx", name.Text);
-				Assert.Equal("b();", File.ReadAllText(Path.Combine(dir, "btn2")));
+				Assert.Equal("b();", File.ReadAllText(Path.Combine(dir, "btn2.ctlx")));
+				WithDialogs(delegate { edit.PerformClick(); }, EditScript("b();", null));
 
 				name.Text = "";
 				WithDialogs(delegate { edit.PerformClick(); }, delegate(Form f)
