@@ -187,9 +187,12 @@ namespace Studio
 
 
 				//*  메모리에 있는 객체는 가족정보를 새로운 가족정보에 수정해준다.
+				// The names they now carry are those of the target folder, so a later paste takes
+				// the files from there.
 				for(int i = 0; i < blockCopy.Count ;i++)
 				{
 					((ObjectExpand)blockCopy[i]).ChangeFamilyFile(FamilyFileList);
+					((ObjectPublic)blockCopy[i]).objCommonProperty.sModuleName = targetRoot;
 				}
 			}
 		}
@@ -290,7 +293,9 @@ namespace Studio
 			int			x1,x2,y1,y2;
 			x1 = x2 = y1 = y2 = 0;
 			((ObjectExpand)source).GetZone(ref x1,ref y1,ref x2,ref y2);
-
+			// A flipped object keeps its corners reversed; the size and steps take them in order.
+			if(x2 < x1) Tools.Temp(ref x1, ref x2);
+			if(y2 < y1) Tools.Temp(ref y1, ref y2);
 
 			FormDialogAutoPaste	dlg = new FormDialogAutoPaste();
 			// Sizes are inclusive, hence the +1. A zone from x 10 to 59 gives a width of 50.
@@ -2443,10 +2448,10 @@ namespace Studio
 					   clientPos.Y <= form.ClientSize.Height)
 					{
 						// 마우스 포인터 위치에 이미지 배치
-						rect.left = clientPos.X;
+						rect.left = form.ToModule(clientPos).X;
 						// Bounds are inclusive, so a cursor exactly on the right or bottom edge
 						// still counts as inside.
-						rect.top = clientPos.Y;
+						rect.top = form.ToModule(clientPos).Y;
 					}
 					else
 					{
@@ -2507,8 +2512,8 @@ namespace Studio
 					   clientPos.Y <= form.ClientSize.Height)
 					{
 						// 마우스 포인터 위치에 텍스트 배치
-						rect.left = clientPos.X;
-						rect.top = clientPos.Y;
+						rect.left = form.ToModule(clientPos).X;
+						rect.top = form.ToModule(clientPos).Y;
 					}
 					else
 					{

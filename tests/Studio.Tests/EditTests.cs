@@ -148,6 +148,56 @@ namespace Studio.Tests
 			}
 		}
 
+		/// <summary>
+		/// Grid paste of a flipped 100 x 60 rectangle: the dialog shows its real size and the
+		/// default 2 x 2 grid steps by size plus gap; the copies keep the flip.
+		/// </summary>
+		[Fact]
+		public void GridPasteStepsByTheRealSizeOfAFlippedObject()
+		{
+			using(TestModule m = new TestModule())
+			{
+				ObjectRectangle a = m.AddRectangle(10, 20, 109, 79);
+				m.Select(a);
+				ClassStudioEdit.OnEditFlipHorizontal(m.form);
+				ClassStudioEdit.EditCopy(m.form);
+				string size = null;
+				TestDialogs.Modal(delegate { ClassStudioEdit.EditAutoPaste(m.form); }, delegate(System.Windows.Forms.Form f)
+				{
+					size = f.Controls[0].Text;
+					((FormDialogAutoPaste)f).AcceptButton.PerformClick();
+				});
+				Assert.Equal("Object size: 100 x 60", size);
+				Assert.Equal(5, m.Work.obj.GetObjectHap());
+				Assert.Equal(4, m.Work.nSelectCount);
+				for(int i = 0; i < 4; i++)
+				{
+					int x = ConfigStudio.nPasteX + 110 * (i % 2), y = ConfigStudio.nPasteY + 70 * (i / 2);
+					Assert.Equal(new RECT(109 + x, 20 + y, 10 + x, 79 + y), TestModule.Zone(m.Work.obj.groupRoot.GetPoint(i + 1)));
+				}
+			}
+		}
+
+		[Fact]
+		public void DeleteRemovesTheSelectedObjectsOnly()
+		{
+			using(TestModule m = new TestModule())
+			{
+				ObjectRectangle a = m.AddRectangle(0, 0, 9, 9);
+				ObjectRectangle b = m.AddRectangle(20, 0, 29, 9);
+				ObjectRectangle c = m.AddRectangle(40, 0, 49, 9);
+				m.Select(a, c);
+				ClassStudioEdit.EditDelete(m.form);
+				Assert.Equal(1, m.Work.obj.GetObjectHap());
+				Assert.Same(b, m.Work.obj.groupRoot.GetPoint(0));
+				Assert.Equal(0, m.Work.nSelectCount);
+			}
+		}
+
+		/// <summary>
+		/// A bitmap pasted into a folder that holds another file of its name is copied under a new
+		/// name; pasting the same copy back into its first folder brings that file along.
+		/// </summary>
 		[Fact]
 		public void PasteIntoAnotherFolderCopiesTheBitmapFile()
 		{
@@ -171,6 +221,10 @@ namespace Studio.Tests
 					Assert.NotEqual("a.bmp", name);
 					Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(other, name)));
 					Assert.Equal(new byte[] { 9 }, File.ReadAllBytes(Path.Combine(other, "a.bmp")));
+
+					ClassStudioEdit.EditPaste(m.form);
+					Assert.Equal(name, ((ObjectBitmap)m.Work.obj.groupRoot.GetPoint(1)).objArgs.sBitmapFile);
+					Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(graphic, name)));
 				}
 			}
 		}
