@@ -165,7 +165,7 @@ namespace Studio.Tests
 				TestDialogs.Modal(delegate { ClassStudioEdit.EditAutoPaste(m.form); }, delegate(System.Windows.Forms.Form f)
 				{
 					size = f.Controls[0].Text;
-					((FormDialogAutoPaste)f).AcceptButton.PerformClick();
+					f.AcceptButton.PerformClick();
 				});
 				Assert.Equal("Object size: 100 x 60", size);
 				Assert.Equal(5, m.Work.obj.GetObjectHap());
