@@ -1376,7 +1376,6 @@ namespace Studio
 		private void buttonUp_Click(object sender, System.EventArgs e)
 		{
 			if(m_list.SelectedItems.Count == 0 || m_list.SelectedItems[0].Index == 0)return; 
-			DialogToArray();
 			bDeleting = true;
 			int nPos = m_list.SelectedItems[0].Index;
 			ListViewItem item = m_list.SelectedItems[0];
@@ -1387,9 +1386,9 @@ namespace Studio
 			this.arrayTemp.Insert(nPos - 1, obj);
 			m_list.Items[nPos - 1].Selected = true;
 			m_list.Select();
-			// The member was saved above and the stored index no longer matches it; with -1 the
-			// next selection change loads without saving again.
-			old_pos = -1;
+			// The controls still show the moved member; the stored index follows it to its new
+			// row, so the next selection change or OK saves it there.
+			old_pos = nPos - 1;
 			bDeleting = false;
 			
 			EnsureVisible(nPos - 1);
@@ -1399,8 +1398,7 @@ namespace Studio
 		{
 			// The last row cannot move down.
 			if(m_list.SelectedItems.Count == 0 || m_list.SelectedItems[0].Index == m_list.Items.Count - 1)return; 
-			// Same save, suppression and reset as in buttonUp_Click.
-			DialogToArray();
+			// Same suppression and index as in buttonUp_Click.
 			bDeleting = true;
 			int nPos = m_list.SelectedItems[0].Index;
 			ListViewItem item = m_list.SelectedItems[0];
@@ -1411,7 +1409,7 @@ namespace Studio
 			this.arrayTemp.Insert(nPos + 1, obj);
 			m_list.Items[nPos + 1].Selected = true;
 			m_list.Select();
-			old_pos = -1;
+			old_pos = nPos + 1;
 			bDeleting = false;
 
 			EnsureVisible(nPos + 1);

@@ -102,7 +102,7 @@ namespace Studio.Tests
 		}
 
 		/// <summary>
-		/// The graph page saves the shown member before Up moves it.
+		/// The graph page keeps the edits of the shown member made before Up moves it and after.
 		/// </summary>
 		[Fact]
 		public void GraphPageKeepsAnEditWhenTheMemberMoves()
@@ -119,9 +119,12 @@ namespace Studio.Tests
 				TestDialogs.Get<ListView>(page, "m_list").Items[1].Selected = true;
 				TestDialogs.Get<NumericUpDown>(page, "numericUpDownLevelTo").Value = 42;
 				TestDialogs.Get<Button>(page, "buttonUp").PerformClick();
-				ANALOG_GRAPH_MEMBER moved = (ANALOG_GRAPH_MEMBER)page.GraphMember[0];
+				TestDialogs.Get<NumericUpDown>(page, "numericUpDownLevelFrom").Value = 7;
+				TestDialogs.Get<Button>(page, "buttonDown").PerformClick();
+				ANALOG_GRAPH_MEMBER moved = (ANALOG_GRAPH_MEMBER)page.GraphMember[1];
 				Assert.Equal("B", moved.tag);
 				Assert.Equal(42, moved.nLevelTo);
+				Assert.Equal(7, moved.nLevelFrom);
 			}
 		}
 
