@@ -394,7 +394,8 @@ namespace Studio
 			else
 			{
                 FormScriptEditor dlg = new FormScriptEditor();
-                dlg.SetScript(full_path);
+                // Edits the file that the object names after OK, below.
+                dlg.SetScript(string.Format("{0}\\Control\\Button\\{1}.ctlx", TotalConfig.sDirWorkProject, Path.GetFileNameWithoutExtension(textBoxFileScript.Text)));
 	            if(dlg.ShowDialog() == DialogResult.OK)
 		        {
 				    // Keeps only the base name and forces the .ctlx extension: "sub\\btn1.txt"

@@ -51,12 +51,10 @@ namespace Studio.Script
 		}
 
 		/// <summary>
-		/// Edits the file as a .ctlx script, the name the mouse response page gives the object
-		/// after OK; a missing file starts with the default script.
+		/// Edits the file; a missing file starts with the default script.
 		/// </summary>
 		public void SetScript(string path)
 		{
-			path = Path.ChangeExtension(path, ".ctlx");
 			sFilePath = path;
 			Text = path;
 			if(File.Exists(path)) textAreaScript.LoadFile(path);

@@ -207,7 +207,7 @@ namespace Studio.Tests
 				WithDialogs(delegate { edit.PerformClick(); }, EditScript("open_screen(2);", null));
 				Assert.Equal("btn1.ctlx", page.GetMouseResponse(new MOUSE_RESPONSE_STRUCT()).scriptFilename);
 
-				name.Text = "btn2";
+				name.Text = "sub\\btn2.txt";
 				WithDialogs(delegate { edit.PerformClick(); }, EditScript(new ScriptClass().Script, "b();"));
 				Assert.Equal("btn2.ctlx", name.Text);
 				Assert.Equal("b();", File.ReadAllText(Path.Combine(dir, "btn2.ctlx")));
