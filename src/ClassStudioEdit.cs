@@ -1667,6 +1667,8 @@ namespace Studio
 					if(r_y > height) r_y = height;
 					r_x /= 2;
 					r_y /= 2;
+					// Straight corners keep no radius on either axis.
+					if(rightangle) r_x = r_y = 0;
 
 					int dx = (int)(r_x * 0.56);
 					int dy = (int)(r_y * 0.56);

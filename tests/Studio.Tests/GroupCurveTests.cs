@@ -61,7 +61,10 @@ namespace Studio.Tests
 				a.mouseResponse.mouse_response = 5;
 				ObjectCircle b = new ObjectCircle(m.Common, TestModule.Rect(0, 100, 99, 199), null, null);
 				ClassEditInsert.InsertPublic(m.form, b, "Insert Circle");
-				m.Select(a, b);
+				ObjectRoundRectangle c = new ObjectRoundRectangle(m.Common, TestModule.Rect(0, 300, 99, 349), null, null);
+				c.objArgs.round_x = 0;
+				ClassEditInsert.InsertPublic(m.form, c, "Insert Round rectangle");
+				m.Select(a, b, c);
 				ClassStudioEdit.OnEditToCurveObject(m.form);
 
 				ObjectCurve rect = (ObjectCurve)m.Work.obj.groupRoot.GetPoint(0);
@@ -87,6 +90,13 @@ namespace Studio.Tests
 				AssertSegment(block[4], EnumCurveType.arcCCW, 49, 100);
 				Assert.Equal(49 + 27, ((CURVE_STRUCT)block[1]).x[0]);
 				Assert.Same(m.Work.obj.groupRoot.GetPoint(1), m.Work.selectList[1].obj);
+
+				// A round rectangle with one zero radius draws, and converts, as its plain rectangle.
+				block = Block(m.Work.obj.groupRoot.GetPoint(2));
+				Assert.Equal(5, block.Count);
+				AssertSegment(block[2], EnumCurveType.line, 99, 349);
+				AssertSegment(block[3], EnumCurveType.line, 0, 349);
+				AssertSegment(block[4], EnumCurveType.close, 0, 300);
 			}
 		}
 
