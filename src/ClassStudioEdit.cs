@@ -1983,6 +1983,7 @@ namespace Studio
 
 			form.Invalidate();
 			form.SetChangeFlag();
+			form.DisplayAfterSelectedChanged();
 		}
 		#endregion
 

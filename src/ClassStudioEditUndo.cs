@@ -450,6 +450,7 @@ namespace Studio
             form.workThis.obj.SetCommonProperty();
             form.Invalidate();
             form.SelectListReMake();
+            form.SetChangeFlag();
             form.DisplayAfterSelectedChanged();
         }
 
@@ -502,6 +503,7 @@ namespace Studio
             form.workThis.obj.SetCommonProperty();
             form.Invalidate();
             form.SelectListReMake();
+            form.SetChangeFlag();
             form.DisplayAfterSelectedChanged();
         }
 

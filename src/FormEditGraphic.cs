@@ -290,6 +290,15 @@ namespace Studio
 			Invalidate();
 		}
 
+		/// <summary>
+		/// The wheel scrolls without a Scroll event; the view follows it the same way.
+		/// </summary>
+		protected override void OnMouseWheel(MouseEventArgs e)
+		{
+			base.OnMouseWheel(e);
+			OnScroll(new ScrollEventArgs(ScrollEventType.EndScroll, 0));
+		}
+
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);

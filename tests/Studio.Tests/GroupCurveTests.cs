@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
 using GraphicModule;
 using Xunit;
 using RECT = NetTools.OldDefine.RECT;
@@ -119,7 +121,20 @@ namespace Studio.Tests
 				Assert.Equal(new RECT(10, 20, 159, 49), TestModule.Zone(m.Work.obj.groupRoot.GetPoint(0)));
 
 				Assert.True(ClassStudioEdit.IsPossibleEditBreakObject(m.form));
-				ClassStudioEdit.OnEditBreakObject(m.form);
+				FormMain old = SharedStudio.formMain;
+				SharedStudio.formMain = new FormMain();
+				try
+				{
+					ClassStudioEdit.OnEditBreakObject(m.form);
+					// The status bar shows the selected pieces.
+					object status = typeof(FormMain).GetField("labelStatus", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(SharedStudio.formMain);
+					Assert.StartsWith("Selected: 2", ((ToolStripItem)status).Text);
+				}
+				finally
+				{
+					SharedStudio.formMain.Dispose();
+					SharedStudio.formMain = old;
+				}
 				Assert.Equal(2, m.Work.obj.GetObjectHap());
 				Assert.Equal(first, Block(m.Work.obj.groupRoot.GetPoint(0)));
 				Assert.Equal(second, Block(m.Work.obj.groupRoot.GetPoint(1)));

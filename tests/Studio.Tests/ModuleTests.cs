@@ -142,6 +142,24 @@ namespace Studio.Tests
 			}
 		}
 
+		/// <summary>
+		/// The wheel scrolls the view, and a click then lands on the module point under it.
+		/// </summary>
+		[Fact]
+		public void WheelScrollMovesTheView()
+		{
+			using(TestModule m = new TestModule())
+			{
+				m.form.ClientSize = new Size(200, 150);
+				m.form.Show();
+				typeof(FormEditGraphic).GetMethod("OnMouseWheel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(m.form, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.None, 0, 50, 50, -120) });
+				Assert.True(m.form.AutoScrollPosition.Y < 0);
+				Click(m.form, 50, 50);
+				Assert.Equal(new Point(50, 50 - m.form.AutoScrollPosition.Y), m.form.pointInsert);
+			}
+		}
+
 		private static void Click(FormEditGraphic form, int x, int y)
 		{
 			typeof(FormEditGraphic).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)

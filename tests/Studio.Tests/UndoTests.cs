@@ -21,10 +21,14 @@ namespace Studio.Tests
 				Assert.True(ClassStudioEditUndo.IsPossibleEditUndo(m.form, ref title));
 				Assert.EndsWith("[Align to left]", title);
 
+				m.form.Save();
 				ClassStudioEditUndo.menuItemEditUndo_Click(m.form);
 				Assert.Equal(new RECT(180, 50, 219, 89), TestModule.Zone(m.Work.obj.groupRoot.GetPoint(1)));
 				Assert.Equal(2, m.Work.nSelectCount);
+				Assert.EndsWith(" *", m.form.Text);
+				m.form.Save();
 				ClassStudioEditUndo.menuItemEditRedo_Click(m.form);
+				Assert.EndsWith(" *", m.form.Text);
 				Assert.Equal(new RECT(100, 50, 139, 89), TestModule.Zone(m.Work.obj.groupRoot.GetPoint(1)));
 
 				ClassStudioEdit.EditDelete(m.form);
