@@ -366,13 +366,17 @@ namespace Studio
 		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
 			base.OnFormClosing(e);
-			if(!bChanged || e.Cancel) return;
-			string message;
-			if(Tools.IsLangKorean()) message = String.Format("{0} 모듈이 변경되었습니다. 저장할까요?", Path.GetFileName(workThis.filename));
-			else message = String.Format("Module {0} has changed. Save it?", Path.GetFileName(workThis.filename));
-			DialogResult result = MessageBox.Show(this, message, "Studio", MessageBoxButtons.YesNoCancel);
-			if(result == DialogResult.Cancel) e.Cancel = true;
-			else if(result == DialogResult.Yes) Save();
+			if(bChanged && !e.Cancel)
+			{
+				string message;
+				if(Tools.IsLangKorean()) message = String.Format("{0} 모듈이 변경되었습니다. 저장할까요?", Path.GetFileName(workThis.filename));
+				else message = String.Format("Module {0} has changed. Save it?", Path.GetFileName(workThis.filename));
+				DialogResult result = MessageBox.Show(this, message, "Studio", MessageBoxButtons.YesNoCancel);
+				if(result == DialogResult.Cancel) e.Cancel = true;
+				else if(result == DialogResult.Yes) Save();
+			}
+			// Cleared before the window goes; the module window active next shows its own selection.
+			if(!e.Cancel && SharedStudio.formMain != null) SharedStudio.formMain.SetStatusText("");
 		}
 
 		protected override void OnFormClosed(FormClosedEventArgs e)
@@ -380,7 +384,6 @@ namespace Studio
 			base.OnFormClosed(e);
 			ClassStudioEditUndo.UndoClose(this);
 			FormLayer.InvalidateDisplay();
-			if(SharedStudio.formMain != null) SharedStudio.formMain.SetStatusText("");
 		}
 	}
 }

@@ -253,13 +253,29 @@ namespace Studio
 			ofd.InitialDirectory = GraphicDirectory();
 			ofd.Filter = "Module files (*.modx)|*.modx";
 			if(ofd.ShowDialog(this) != DialogResult.OK) return;
-			ObjectRoot root = new ObjectRoot();
-			if(!root.Load(this, ofd.FileName))
+			OpenModule(ofd.FileName);
+		}
+
+		/// <summary>
+		/// Opens the module, or brings its window forward when it is open already.
+		/// </summary>
+		private void OpenModule(string filename)
+		{
+			foreach(Form child in MdiChildren)
 			{
-				MessageBox.Show(this, T("모듈 파일을 읽을 수 없습니다.", "Can't read module file."), ofd.FileName);
+				if(child is FormEditGraphic && string.Compare(((FormEditGraphic)child).workThis.filename, filename, true) == 0)
+				{
+					child.Activate();
+					return;
+				}
+			}
+			ObjectRoot root = new ObjectRoot();
+			if(!root.Load(this, filename))
+			{
+				MessageBox.Show(this, T("모듈 파일을 읽을 수 없습니다.", "Can't read module file."), filename);
 				return;
 			}
-			OpenEditForm(ofd.FileName, root);
+			OpenEditForm(filename, root);
 		}
 
 		private void SaveModule(FormEditGraphic form)

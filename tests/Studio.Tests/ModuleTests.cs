@@ -160,6 +160,43 @@ namespace Studio.Tests
 			}
 		}
 
+		/// <summary>
+		/// Opening a module that is open brings its window forward; closing one of two windows
+		/// shows the selection of the one left.
+		/// </summary>
+		[Fact]
+		public void OpenModulesEachHaveOneWindow()
+		{
+			using(TestModule m = new TestModule())
+			using(FormMain main = new FormMain())
+			{
+				FormMain old = SharedStudio.formMain;
+				SharedStudio.formMain = main;
+				try
+				{
+					m.form.Save();
+					string other = Path.Combine(m.sDir, "graphic", "other.modx");
+					new ObjectRoot().Save(other);
+					main.Show();
+					System.Reflection.MethodInfo open = typeof(FormMain).GetMethod("OpenModule", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+					open.Invoke(main, new object[] { m.Work.filename });
+					open.Invoke(main, new object[] { other });
+					open.Invoke(main, new object[] { m.Work.filename });
+					Assert.Equal(2, main.MdiChildren.Length);
+
+					main.ActiveMdiChild.Close();
+					System.Windows.Forms.Application.DoEvents();
+					Assert.Single(main.MdiChildren);
+					object status = typeof(FormMain).GetField("labelStatus", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(main);
+					Assert.Equal("Selected: 0", ((System.Windows.Forms.ToolStripItem)status).Text);
+				}
+				finally
+				{
+					SharedStudio.formMain = old;
+				}
+			}
+		}
+
 		private static void Click(FormEditGraphic form, int x, int y)
 		{
 			typeof(FormEditGraphic).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
