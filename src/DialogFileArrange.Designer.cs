@@ -334,6 +334,10 @@ namespace Studio
                     }
                     return;
                 }
+                // A moved file leaves the list, so Arrange after a failure goes on with the rest.
+                blockUnused.RemoveAt(i);
+                m_list.Items.RemoveAt(i);
+                i--;
             }
             if (NetTools.Tools.IsLangKorean())
                 MessageBox.Show("사용하지 않는 그림 파일을 모두 삭제했습니다." , "정리 완료");

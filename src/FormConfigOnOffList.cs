@@ -993,7 +993,9 @@ namespace Studio
 			FormDatabaseConnection dlg = new FormDatabaseConnection(this.dsnList);
 			dlg.StartPosition = FormStartPosition.CenterParent;
 			// The combo is refilled from dsnList only when the dialog returns OK.
-			if(dlg.ShowDialog(this) != DialogResult.OK)
+			DialogResult result = dlg.ShowDialog(this);
+			dlg.Dispose();
+			if(result != DialogResult.OK)
 				return;
 			DbTool.FillComboBox(comboBoxDsn,this.dsnList);
 		}

@@ -981,6 +981,7 @@ namespace Studio
 				// Static, so the choice carries over to the next dialog of this type.
 				bTagMultiSelection = f.checkBoxMultiSelect.Checked;
 			}//end of f.ShowDialog
+			f.Dispose();
 		}//end of function
 
 		/// <summary>
@@ -1155,6 +1156,7 @@ namespace Studio
 			{
 				buttonColor.BackColor = dlg.GetSelectedColor(); 	
 			}
+			dlg.Dispose();
 		}
 		#endregion
 
@@ -1338,6 +1340,7 @@ namespace Studio
 			{
 				buttonColorHiHi.BackColor = dlg.GetSelectedColor(); 	
 			}
+			dlg.Dispose();
 		}
 
 		private void buttonColorHigh_Click(object sender, System.EventArgs e)
@@ -1349,6 +1352,7 @@ namespace Studio
 			{
 				buttonColorHigh.BackColor = dlg.GetSelectedColor(); 	
 			}
+			dlg.Dispose();
 		}
 
 		private void buttonColorLow_Click(object sender, System.EventArgs e)
@@ -1360,6 +1364,7 @@ namespace Studio
 			{
 				buttonColorLow.BackColor = dlg.GetSelectedColor(); 	
 			}
+			dlg.Dispose();
 		}
 
 		private void buttonColorLoLo_Click(object sender, System.EventArgs e)
@@ -1371,6 +1376,7 @@ namespace Studio
 			{
 				buttonColorLoLo.BackColor = dlg.GetSelectedColor(); 	
 			}
+			dlg.Dispose();
 		}
 
 		private void buttonUp_Click(object sender, System.EventArgs e)
@@ -1434,6 +1440,7 @@ namespace Studio
 			{
 				buttonPanelBackColor.BackColor = dlg.GetSelectedColor(); 	
 			}
+			dlg.Dispose();
 		}
 
 		private void buttonPanelTextColor_Click(object sender, System.EventArgs e)
@@ -1445,6 +1452,7 @@ namespace Studio
 			{
 				buttonPanelTextColor.BackColor = dlg.GetSelectedColor();
 			}
+			dlg.Dispose();
 		}
 		#endregion
 	}

@@ -402,6 +402,7 @@ namespace Studio
 				    // becomes "btn1.ctlx", and "btn1" becomes "btn1.ctlx".
 				    textBoxFileScript.Text = Path.GetFileNameWithoutExtension(textBoxFileScript.Text) + ".ctlx";
 		        }
+		        dlg.Dispose();
 	        }
 		}
 
@@ -419,6 +420,7 @@ namespace Studio
 				scriptTemp = dlg.GetScript();
 				richTextBoxScript.Text = scriptTemp.Script;
 			}
+			dlg.Dispose();
 		}
 
 		private void textBoxFileScript_TextChanged(object sender, System.EventArgs e)

@@ -700,16 +700,18 @@ namespace Studio
 					form.Text="Select X tag";
 					// Cancelling either tag dialog adds nothing and leaves the colour rotation
 					// where it was.
-					if (form.ShowDialog(this)!=DialogResult.OK) return;
+					if (form.ShowDialog(this)!=DialogResult.OK) { form.Dispose(); return; }
 					
 					member.tagX=form.sTag;
+					form.Dispose();
 
 					form = new FormSelectTag();
 					form.bUseTagAI=true;form.bUseTagDI=true;
 					form.Text="Select Y tag";
-					if (form.ShowDialog(this)!=DialogResult.OK) return;
+					if (form.ShowDialog(this)!=DialogResult.OK) { form.Dispose(); return; }
 					
 					member.tagY=form.sTag;
+					form.Dispose();
 
 					ListViewItem item=new ListViewItem(member.tagX);
 					item.SubItems.Add(member.tagY);
@@ -885,6 +887,7 @@ namespace Studio
 			{
 				buttonColor.BackColor=form.GetSelectedColor();
 			}
+			form.Dispose();
 		}
 
 		private void vScrollBarThick_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)

@@ -27,5 +27,10 @@ namespace NetTools
 		{
 			return dlg.ShowDialog(owner);
 		}
+
+		public void Dispose()
+		{
+			dlg.Dispose();
+		}
 	}
 }
