@@ -49,8 +49,6 @@ namespace Studio
 
 			WORK_MODULE_STRUCT	work = form.workThis;
 
-			EditFree();
-
 			object	temp,newobj;
 			using(System.Diagnostics.Process process = System.Diagnostics.Process.GetCurrentProcess()) {
 				// 메모리 사용량 확인
@@ -83,6 +81,9 @@ namespace Studio
 				}
 			}
 			
+			// The earlier copies are freed only now, so answering No above keeps them.
+			EditFree();
+
 			// The selection is sorted before copying, so blockCopy, and every later paste, adds
 			// objects in this sorted order.
 			form.SelectListSortSmallToBig(ref work.selectListOnlyParent, work.nSelectCountOnlyParent);
@@ -1433,7 +1434,7 @@ namespace Studio
 			if(work.nSelectCount == 0)
 			{
 				if(Tools.IsLangKorean()) MessageBox.Show("등록할 요소를 선택하세요.", "선택오류");
-                else if(Tools.IsLangChinese()) MessageBox.Show("등록할 요소를 선택하세요.", "选择错误");
+                else if(Tools.IsLangChinese()) MessageBox.Show("请选择要注册的元素。", "选择错误");
                 else MessageBox.Show("Select object to register.", "Selection error");
 				return;
 			}
@@ -2402,13 +2403,13 @@ namespace Studio
 			ObjectPublicGroupLayer target = GetTargetRoot(form);
 			
 			// 클립보드에 이미지가 있는지 확인
-			if(Clipboard.ContainsImage() && Clipboard.GetImage() != null)
+			// 클립보드에서 이미지 가져오기
+			Image image = Clipboard.ContainsImage() ? Clipboard.GetImage() : null;
+			if(image != null)
 			{
 				// The image branch wins when the clipboard holds both an image and text.
 				try
 				{
-					// 클립보드에서 이미지 가져오기
-					Image image = Clipboard.GetImage();
 					// The timestamp has one-second resolution, so two pastes in the same second
 					// reuse the same temp name.
 					string timestamp = System.DateTime.Now.ToString("yyyyMMdd_HHmmss");
@@ -2416,6 +2417,7 @@ namespace Studio
 					
 					// 임시 파일로 저장
 					image.Save(tempFilePath, System.Drawing.Imaging.ImageFormat.Png);
+					image.Dispose();
 					
 					// 이미지 해시 계산
 					string imageHash = CalculateImageHash(tempFilePath);
@@ -2423,7 +2425,8 @@ namespace Studio
 					// 중복 이미지 확인
 					string existingImagePath = FindExistingImageByHash(form, imageHash);
 					
-					// A hash match reuses the stored file name instead of copying the image again.
+					// A hash match whose file is in this module's folder reuses that file name
+					// instead of copying the image again.
 					string imagePath;
 					if (!string.IsNullOrEmpty(existingImagePath))
 					{
@@ -2554,7 +2557,10 @@ namespace Studio
 							new ObjectGeneral("SingleText1"), ClassEditInsert.GetNewFont(), oast);
 						
 						// 텍스트 크기 계산
-						objSingleText.RecalcRectSize(form.CreateGraphics());
+						using(Graphics g = form.CreateGraphics())
+						{
+							objSingleText.RecalcRectSize(g);
+						}
 						
 						// 삽입 처리
 						ClassEditInsert.InsertPublic(form, objSingleText, "Paste Single Text");
@@ -2671,6 +2677,7 @@ namespace Studio
 				string tempFolder = Path.GetTempPath();
 				string hashFolder = Path.Combine(tempFolder, "ImageHashes");
 				string hashFilePath = Path.Combine(hashFolder, "ImageHashMapping.txt");
+				string moduleFolder = Path.GetDirectoryName(form.workThis.obj.objCommonProperty.sModuleName);
 				
 				if (!File.Exists(hashFilePath))
 				{
@@ -2684,9 +2691,9 @@ namespace Studio
 					while ((line = reader.ReadLine()) != null)
 					{
 						string[] parts = line.Split('|');
-						// Lines that do not split into exactly two parts are skipped, and the
-						// first match wins.
-						if (parts.Length == 2 && parts[0] == hash)
+						// Lines that do not split into exactly two parts are skipped, and so is
+						// a name that this module's folder doesn't hold; the first match wins.
+						if (parts.Length == 2 && parts[0] == hash && File.Exists(Path.Combine(moduleFolder, parts[1])))
 						{
 							// 해시가 일치하는 이미지 찾음
 							return parts[1];
