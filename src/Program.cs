@@ -18,9 +18,9 @@ namespace Studio
 			TotalConfig.sDirWorkProject = Path.GetFullPath(args.Length > 0 ? args[0] : Directory.GetCurrentDirectory());
 			Application.EnableVisualStyles();
 			SharedStudio.formMain = new FormMain();
-			Script11.Init();
+			ScriptDebuggerHook.Init();
 			Application.Run(SharedStudio.formMain);
-			Script11.UnInit();
+			ScriptDebuggerHook.UnInit();
 		}
 	}
 }

@@ -274,9 +274,9 @@ namespace Studio.Tests
 				string path = Path.Combine(m.sDir, "test.txt");
 				File.WriteAllText(path, "int count;\nvoid main()\n{\n  int x = 2;\n  count = x;\n}\n");
 				FormMain old = SharedStudio.formMain;
-				Type script11 = typeof(FormMain).Assembly.GetType("Studio.Script.Script11");
+				Type debuggerHook = typeof(FormMain).Assembly.GetType("Studio.Script.ScriptDebuggerHook");
 				SharedStudio.formMain = new FormMain();
-				script11.GetMethod("Init").Invoke(null, null);
+				debuggerHook.GetMethod("Init").Invoke(null, null);
 				try
 				{
 					ClassDataStack class_stack = new ClassDataStack();
@@ -305,7 +305,7 @@ namespace Studio.Tests
 				}
 				finally
 				{
-					script11.GetMethod("UnInit").Invoke(null, null);
+					debuggerHook.GetMethod("UnInit").Invoke(null, null);
 					Environment.SetEnvironmentVariable("STUDIO_DEBUG_PORT", null);
 					SharedStudio.formMain.Dispose();
 					SharedStudio.formMain = old;

@@ -4,7 +4,7 @@ using Studio;
 
 namespace Studio.Script
 {
-    class Script11
+    class ScriptDebuggerHook
     {
         /// <summary>
         /// Must run after SharedStudio.formMain is set, because GotoCursor uses it whenever the
