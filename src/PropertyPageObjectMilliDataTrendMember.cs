@@ -778,7 +778,7 @@ namespace Studio
 			this.Controls.Add(this.groupBox9);
 			this.Icon = null;
 			this.Name = "PropertyPageObjectMilliDataTrendMember";
-			this.Load += new System.EventHandler(this.PropertyPageObjectDatabaseTrendMember_Load);
+			this.Load += new System.EventHandler(this.PropertyPageObjectMilliDataTrendMember_Load);
 			this.groupBox1.ResumeLayout(false);
 			this.groupBoxAxisPos0.ResumeLayout(false);
 			this.groupBox3.ResumeLayout(false);
@@ -1146,7 +1146,7 @@ namespace Studio
 			}
 		}
 
-		void PropertyPageObjectDatabaseTrendMember_Load(object sender, System.EventArgs e)
+		void PropertyPageObjectMilliDataTrendMember_Load(object sender, System.EventArgs e)
 		{
 			if(Tools.IsLangKorean())
 			{
