@@ -854,38 +854,38 @@ namespace Studio
 		{
 			get
 			{
-				GraphicModule.ObjectArgsDatabaseTrend n = new GraphicModule.ObjectArgsDatabaseTrend();
+				GraphicModule.ObjectArgsDatabaseTrend objArgs = new GraphicModule.ObjectArgsDatabaseTrend();
 
 				// Flags are rebuilt from zero, so only the boxes checked now are set.
-				n.pub.wDisplayFlags = 0;
+				objArgs.pub.wDisplayFlags = 0;
 				if (checkBoxDisplayBack.Checked)
-					n.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_BACKGROUND;
+					objArgs.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_BACKGROUND;
 				if (checkBoxDisplayMinMax.Checked)
-					n.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_MINMAX;
+					objArgs.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_MINMAX;
 				if (checkBoxDisplayTagData.Checked)
-					n.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_POINT_DATA;
+					objArgs.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_POINT_DATA;
 				if (checkBoxDisplayTagDes.Checked)
-					n.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_TAG_DESCRIPTION;
+					objArgs.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_TAG_DESCRIPTION;
 				if (checkBoxDisplayTagName.Checked)
-					n.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_TAG;
+					objArgs.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_TAG;
 				if (checkBoxDisplayTagValue.Checked)
-					n.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_POINT;
+					objArgs.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_POINT;
 				if (checkBoxDisplayX.Checked)
-					n.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_HORIZONTAL_SCALE;
+					objArgs.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_HORIZONTAL_SCALE;
 				if (checkBoxDisplayY.Checked)
-					n.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_SCALE;
+					objArgs.pub.wDisplayFlags |= GraphicModule.EnumDisplayFlag.DISPLAY_FLAG_VERTICAL_SCALE;
 
-				n.pub.nLevelDisplaySize = NetTools.ConvertTool.ToInt32(numericUpDownLevelDisplaySize.Value);
-				n.pub.wPointSize = NetTools.ConvertTool.ToInt32(numericUpDownPointSize.Value);
+				objArgs.pub.nLevelDisplaySize = NetTools.ConvertTool.ToInt32(numericUpDownLevelDisplaySize.Value);
+				objArgs.pub.wPointSize = NetTools.ConvertTool.ToInt32(numericUpDownPointSize.Value);
 
-				n.pub.colorHiHi = buttonColorHiHi.BackColor;
-				n.pub.colorHigh = buttonColorHigh.BackColor;
-				n.pub.colorLow = buttonColorLow.BackColor;
-				n.pub.colorLoLo = buttonColorLoLo.BackColor;
+				objArgs.pub.colorHiHi = buttonColorHiHi.BackColor;
+				objArgs.pub.colorHigh = buttonColorHigh.BackColor;
+				objArgs.pub.colorLow = buttonColorLow.BackColor;
+				objArgs.pub.colorLoLo = buttonColorLoLo.BackColor;
 
-				n.pub.colorPanelBack = buttonPanelBackColor.BackColor;
-				n.pub.colorPanelText = buttonPanelTextColor.BackColor;
-				return n;
+				objArgs.pub.colorPanelBack = buttonPanelBackColor.BackColor;
+				objArgs.pub.colorPanelText = buttonPanelTextColor.BackColor;
+				return objArgs;
 			}
 			set
 			{
