@@ -252,7 +252,7 @@ namespace Studio
 			this.radioButtonAxisPosX1.BackgroundImage = null;
 			this.radioButtonAxisPosX1.Font = null;
 			this.radioButtonAxisPosX1.Name = "radioButtonAxisPosX1";
-			this.radioButtonAxisPosX1.CheckedChanged += new System.EventHandler(this.radioButtonAxisPos1_CheckedChanged);
+			this.radioButtonAxisPosX1.CheckedChanged += new System.EventHandler(this.radioButtonAxisPosX1_CheckedChanged);
 			// 
 			// radioButtonAxisPosX0
 			// 
@@ -632,7 +632,7 @@ namespace Studio
 			this.Controls.Add(this.groupBox6);
 			this.Icon = null;
 			this.Name = "PropertyPageXYGraphMember";
-			this.Load += new System.EventHandler(this.PropertyPageGraphMember_Load);
+			this.Load += new System.EventHandler(this.PropertyPageXYGraphMember_Load);
 			this.groupBox1.ResumeLayout(false);
 			this.groupBoxAxisPos0.ResumeLayout(false);
 			this.groupBox3.ResumeLayout(false);
@@ -923,7 +923,7 @@ namespace Studio
 			}
 		}
 
-		private void PropertyPageGraphMember_Load(object sender, System.EventArgs e)
+		private void PropertyPageXYGraphMember_Load(object sender, System.EventArgs e)
 		{
 			PropertyPageGraphMember.FillComboPointType(comboBoxPointType);
 			FillComboGraphType(comboBoxGraphType);
@@ -933,7 +933,7 @@ namespace Studio
 				m_list.Items[0].Selected=true; // shown first record			
 		}
 
-		private void radioButtonAxisPos1_CheckedChanged(object sender, System.EventArgs e)
+		private void radioButtonAxisPosX1_CheckedChanged(object sender, System.EventArgs e)
 		{
 		
 		}
