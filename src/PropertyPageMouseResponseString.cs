@@ -224,7 +224,7 @@ namespace Studio
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this.groupBox4);
             this.Name = "PropertyPageMouseResponseString";
-            this.Load += new System.EventHandler(this.PropertyPageMouseResponseDigital_Load);
+            this.Load += new System.EventHandler(this.PropertyPageMouseResponseString_Load);
             this.groupBox1.ResumeLayout(false);
             this.groupBox4.ResumeLayout(false);
             this.groupBox4.PerformLayout();
@@ -302,7 +302,7 @@ namespace Studio
 			textBoxFileScript.Enabled = FileEnable;
 		}
 
-		private void PropertyPageMouseResponseDigital_Load(object sender, System.EventArgs e)
+		private void PropertyPageMouseResponseString_Load(object sender, System.EventArgs e)
 		{
 			// The text comes from scriptTemp, so SetMouseResponse must be called before the page
 			// loads.
