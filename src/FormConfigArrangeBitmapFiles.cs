@@ -225,14 +225,14 @@ namespace Studio
                     textBoxDes.Text = "Unused bitmap file is not founded.";
                 return 0;
             }
-            string sBound;
+            string sDes;
             if (NetTools.Tools.IsLangKorean())
-                sBound = String.Format("총 {0}개의 사용되지 않는 그림 파일이 있습니다.\r\n", blockUnused.Count);
+                sDes = String.Format("총 {0}개의 사용되지 않는 그림 파일이 있습니다.\r\n", blockUnused.Count);
             else if (NetTools.Tools.IsLangChinese())
-                sBound = String.Format("不使用的图片文件总共有{0}个。\r\n", blockUnused.Count);
+                sDes = String.Format("不使用的图片文件总共有{0}个。\r\n", blockUnused.Count);
             else
-                sBound = String.Format("Unused Bitmap Files : Total {0}.\r\n", blockUnused.Count);
-            textBoxDes.Text = sBound;
+                sDes = String.Format("Unused Bitmap Files : Total {0}.\r\n", blockUnused.Count);
+            textBoxDes.Text = sDes;
             return blockUnused.Count;
         }
 
