@@ -27,11 +27,9 @@ namespace Studio.Script
         {
             ScriptLibEdit.Editor.TextArea.DebugStart();// 디버깅시작과 끝
 
-            string full_path = filename;
-
             //*** 화면보여주기,생성
 
-            FormNewScriptEditor formScript = SharedStudio.formMain.OpenScript(full_path);
+            FormNewScriptEditor formScript = SharedStudio.formMain.OpenScript(filename);
             formScript.formChild.panelEditor.GotoBreakPoint(col, row);
 
             SharedStudio.formMain.Activate();
