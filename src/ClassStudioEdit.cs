@@ -1521,7 +1521,7 @@ namespace Studio
 					ObjectLine	line = (ObjectLine)selected.obj;
 					ArrayList	block_o = new ArrayList();
 
-					((ObjectExpand)line).GetZone(ref x1, ref y1, ref x2, ref y2);
+					line.GetZone(ref x1, ref y1, ref x2, ref y2);
 					CURVE_STRUCT	cs = new CURVE_STRUCT();
 					cs.type = EnumCurveType.start;
 					cs.x[0] = x1;
@@ -1542,7 +1542,7 @@ namespace Studio
 					ObjectRectangle	rect = (ObjectRectangle)selected.obj;
 					ArrayList	block_o = new ArrayList();
 
-					((ObjectExpand)rect).GetZone(ref x1, ref y1, ref x2, ref y2);
+					rect.GetZone(ref x1, ref y1, ref x2, ref y2);
 					CURVE_STRUCT	cs = new CURVE_STRUCT();
 					cs.type = EnumCurveType.start;
 					cs.x[0] = x1;
@@ -1578,7 +1578,7 @@ namespace Studio
 					ObjectCircle	circle = (ObjectCircle)selected.obj;
 					ArrayList	block_o = new ArrayList();
 
-					((ObjectExpand)circle).GetZone(ref x1, ref y1, ref x2, ref y2);
+					circle.GetZone(ref x1, ref y1, ref x2, ref y2);
 					//* 좌상 우하
 					if(x1 > x2) Tools.Temp(ref x1, ref x2);
 					if(y1 > y2) Tools.Temp(ref y1, ref y2);
@@ -1647,7 +1647,7 @@ namespace Studio
 					ArrayList	block_o = new ArrayList();
 					bool		rightangle = false;
 
-					((ObjectExpand)rect).GetZone(ref x1, ref y1, ref x2, ref y2);
+					rect.GetZone(ref x1, ref y1, ref x2, ref y2);
 					if(x1 > x2) Tools.Temp(ref x1, ref x2);
 					if(y1 > y2) Tools.Temp(ref y1, ref y2);
 					// A zero radius on either axis makes straight corners. The Bézier segments are
@@ -1802,7 +1802,7 @@ namespace Studio
 					ChangeObjectToCurve(form,work,poly, selected.opos, block_o, poly.nLineOption);
 				}
 			}
-			((ObjectPublicGroupLayer)form.workThis.obj.groupRoot).UpdateParentGroupLayer();
+			form.workThis.obj.groupRoot.UpdateParentGroupLayer();
             form.workThis.obj.SetOpticRate(form.workThis.obj.nOpticRate);
             form.workThis.obj.SetBasePoint(-form.workThis.nScrollHorPos, -form.workThis.nScrollVerPos);
             form.SelectListUpdateByPos();
@@ -1883,7 +1883,7 @@ namespace Studio
 			form.SelectListAdd(work,curve);
 			form.Invalidate();
 
-			((ObjectPublicGroupLayer)work.obj.groupRoot).UpdateParentGroupLayer();
+			work.obj.groupRoot.UpdateParentGroupLayer();
             work.obj.SetOpticRate(work.obj.nOpticRate);
             work.obj.SetBasePoint(pt.x, pt.y);
             form.SelectListUpdateByPos();
@@ -1908,7 +1908,7 @@ namespace Studio
 				cs = (CURVE_STRUCT)block_from[i];
 				// A segment type with bit 0 set begins a new subpath. Splitting needs at least two
 				// of them.
-				if((ushort)((ushort)cs.type & 1) == 1)
+				if(((ushort)cs.type & 1) == 1)
 				{
 					starcount++;
 				}
@@ -1959,7 +1959,7 @@ namespace Studio
 
 				// Each such segment closes the block collected so far into its own curve and
 				// starts a new block.
-				if((ushort)((ushort)cs.type & 1) == 1)
+				if(((ushort)cs.type & 1) == 1)
 				{
 					if(block_into.Count != 0)
 					{
