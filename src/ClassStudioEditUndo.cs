@@ -235,28 +235,28 @@ namespace Studio
         }
 
         /// <summary>
-        /// Selection sort into descending path order. Here min holds the index of the largest
+        /// Selection sort into descending path order. Here max holds the index of the largest
         /// remaining path.
         /// </summary>
         private static void SortBigToSmall(System.Collections.ArrayList table)
         {
-            int i, j, min;
+            int i, j, max;
             object temp;
             int size = table.Count;
 
             for (i = 0; i < size; i++)
             {
-                min = i;
+                max = i;
                 for (j = i + 1; j < size; j++)
                 {
-                    if (ComparePos(((UNDO_SELECTED_OBJECT)table[j]).opos, ((UNDO_SELECTED_OBJECT)table[min]).opos) > 0)
-                        min = j;
+                    if (ComparePos(((UNDO_SELECTED_OBJECT)table[j]).opos, ((UNDO_SELECTED_OBJECT)table[max]).opos) > 0)
+                        max = j;
                 }
-                if (min != i)
+                if (max != i)
                 {
                     temp = table[i];
-                    table[i] = table[min];
-                    table[min] = temp;
+                    table[i] = table[max];
+                    table[max] = temp;
                 }
             }
         }
