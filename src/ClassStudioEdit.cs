@@ -130,7 +130,7 @@ namespace Studio
 			ObjectPublic root = null;
 			if(form.workThis.nSelectCount > 0)
 			{
-				root = (ObjectPublic)form.workThis.selectList[0].obj;
+				root = form.workThis.selectList[0].obj;
 				while(true)
 				{
 					if(root.enumObjectType == EnumObjectType.ModuleRoot)
@@ -1345,9 +1345,9 @@ namespace Studio
 			// Children are stored in the group's own coordinate space of groupwidth by
 			// groupheight. Below, they are scaled onto the group's current zone pr2.
 			gp.GetGroupRealSize(ref groupwidth,ref groupheight);
-			((ObjectExpand)gp).GetZone(ref pr2);
+			gp.GetZone(ref pr2);
 
-			ObjectPublicGroupLayer	parent = ((ObjectType)gp).parentGroupLayer;
+			ObjectPublicGroupLayer	parent = gp.parentGroupLayer;
 			int	parent_index_of_gp = work.selectList[0].opos[work.selectList[0].opos.Length - 1];
 			// The group is removed first. It still holds its children, so GetPoint keeps working,
 			// and the children take its index in order, at parent_index_of_gp + i.
