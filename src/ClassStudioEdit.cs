@@ -960,8 +960,8 @@ namespace Studio
 			// Every selected object moves by the same gap, so the layout between them is kept.
 			// With a module width of 800 and a union box of 100..300, the gap is 400 - 200 = 200.
 			int			module_center = form.workThis.obj.nModuleSizeX / 2;
-			int			modeulcenterontarget = small_x + (big_x - small_x) / 2;
-			int			gab = module_center - modeulcenterontarget;
+			int			selection_center = small_x + (big_x - small_x) / 2;
+			int			gab = module_center - selection_center;
 
 			for(i = 0; i < work.nSelectCountOnlyChild; i++)
 			{
@@ -1009,8 +1009,8 @@ namespace Studio
 				}
 			}
 			int			module_center = form.workThis.obj.nModuleSizeY / 2;
-			int			modeulcenterontarget = small_y + (big_y - small_y) / 2;
-			int			gab = module_center - modeulcenterontarget;
+			int			selection_center = small_y + (big_y - small_y) / 2;
+			int			gab = module_center - selection_center;
 
 			for(i = 0; i < work.nSelectCountOnlyChild; i++)
 			{
